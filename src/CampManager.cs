@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class CampManager : MonoBehaviour
+{
+	public const int CAMP_NONE = 0;
+
+	public const int CAMP_LOCALPLAYER = 1;
+
+	public const int CAMP_MONSTER_WITH_AI = 2;
+
+	public static bool IsCampOpposite(int src, int target)
+	{
+		List<int> enemyCamp = GetEnemyCamp(src);
+		if (enemyCamp.Contains(target))
+		{
+			return true;
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Returns a new list on every call. Camp 0 and unknown camps get an empty list, so they are
+	/// hostile to no one.
+	/// </summary>
+	public static List<int> GetEnemyCamp(int campType)
+	{
+		List<int> list = new List<int>();
+		switch (campType)
+		{
+		case 1:
+			list.Add(2);
+			break;
+		case 2:
+			list.Add(1);
+			break;
+		}
+		return list;
+	}
+}

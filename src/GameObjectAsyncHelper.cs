@@ -1,0 +1,6 @@
+/// <summary>
+/// Currently holds no members.
+/// </summary>
+public class GameObjectAsyncHelper
+{
+}

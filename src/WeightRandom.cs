@@ -1,0 +1,7 @@
+/// <summary>
+/// Generic placeholder type with no members yet.
+/// </summary>
+public class WeightRandom<T>
+{
+
+}
