@@ -1,9 +1,7 @@
 using DG.Tweening;
-using Message_Login;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Message_ShopList;
 
 public class UIRoleUpgradePanel : UIBasePanel
 {
