@@ -208,6 +208,7 @@ public enum eMoneyType
     Coin = 0x01,    //金币
     Jewel = 0x02,    //钻石
     RMB = 0x03,    //人民币
+    UL = 0x04,
 }
 
 /// <summary>

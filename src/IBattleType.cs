@@ -1,5 +1,3 @@
-using Data;
-using Res;
 using UnityEngine;
 
 

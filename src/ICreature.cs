@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using BehaviorTree;
 
 public abstract class ICreature : IAnimation
 {
@@ -51,6 +50,23 @@ public abstract class ICreature : IAnimation
         ForceDead,
         ForceCrush,
     }
+	/// <summary>
+	/// The values Camp holds: CampManager.CAMP_LOCALPLAYER (1) and CAMP_MONSTER_WITH_AI (2);
+	/// Monster.CreateMonster sets 2.
+	/// </summary>
+	public enum eCamp
+	{
+		Player = 1,
+		Monster = 2,
+	}
+	/// <summary>
+	/// The same camp values seen as sides: the player's heroes (1) and the beasts they fight (2).
+	/// </summary>
+	public enum eCampType
+	{
+		HERO = 1,
+		BEAST = 2,
+	}
 	public const float CrushProbability = .5f;
 	public const float StumpProbability = .0f;
     public const int FallDownSkill = 999999;

@@ -5,6 +5,18 @@ using UnityEngine;
 /// </summary>
 public abstract class IPlayerSkill : ISimpleCreature
 {
+    /// <summary>
+    /// Kinds of the turret skill, compared with the SkillClass column (mSkillClass). The column
+    /// numbers its classes from 1, and PlayerSkill_Firearm.eFireArmType names the same two rows:
+    /// Robot = 1 stays in the field as an Obstacle attack node with its own HP (auxiliary), and
+    /// Item = 2 fires for the player and goes (immediate).
+    /// </summary>
+    public enum eSkillType
+    {
+        eST_AuxiliarySkill = 1,
+        eST_ImmediatelySkill = 2,
+    }
+
     public MarineMetaData mMarineData;      //关联的士兵数据
     public GunsDetailMetaData mGunData;     //关联的枪支数据
     public IPlayerSkill mMarine;            //关联的士兵对象

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Singleton holding the soldier table keyed by ID, plus a per-soldier list of gun entries built by

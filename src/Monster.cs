@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using RENROTROFrame;
 using UnityEngine;
 
 public class Monster : ICreature
@@ -147,7 +146,7 @@ public class Monster : ICreature
 		SetUpLayer("Monster");
 		if (mCreatureMetaData.mZombieType == MonsterMetaData.eZombieType.Paratrooper) {
 			base.CreatureState = eCreatureState.Born;
-			PlayAnimation(eAnimationStateName.Born, 0f, null, base.HeightPercent);
+			PlayAnimation(eAnimationStateName.Born, 0f, null, ICreature.HeightPercent);
 		}
 	}
 
@@ -235,7 +234,7 @@ public class Monster : ICreature
 		// Hits become possible once the fraction of the field height fallen from the top border
 		// exceeds HeightPercent. For example, with top 10, bottom 0 and HeightPercent 0.3, this
 		// happens when y goes below 7.
-		if ((BattleSceneNodeManager.Instance.mRightTopBorder.position.y - mTransform.position.y) / (BattleSceneNodeManager.Instance.mRightTopBorder.position.y - BattleSceneNodeManager.Instance.mLeftBottomBorder.position.y) > base.HeightPercent) {
+		if ((BattleSceneNodeManager.Instance.mRightTopBorder.position.y - mTransform.position.y) / (BattleSceneNodeManager.Instance.mRightTopBorder.position.y - BattleSceneNodeManager.Instance.mLeftBottomBorder.position.y) > ICreature.HeightPercent) {
 			mCanBeAttack = true;
 		}
 		// Landing switches to Stand, which ends the Born-state falling branch in UpdateCreature
@@ -243,7 +242,7 @@ public class Monster : ICreature
 		if (mTransform.position.y <= mLandPositionY) {
 			CreatureManager.Instance.SetShadowHide(this, true);
 			base.CreatureState = eCreatureState.Stand;
-			PlayAnimation(eAnimationStateName.Stand, 0f, null, base.HeightPercent);
+			PlayAnimation(eAnimationStateName.Stand, 0f, null, ICreature.HeightPercent);
 			base.CurrentPosition = base.transform.position;
 			PropsDisappear();
 		}
@@ -315,7 +314,7 @@ public class Monster : ICreature
 			RandomMove(data);
 			break;
 		case MonsterAIMetaData.eAiBehaviorType.AddBuffToMonster:
-			PlayAnimation(eAnimationStateName.Attack, data.mAiTime, CallBack, base.HeightPercent);
+			PlayAnimation(eAnimationStateName.Attack, data.mAiTime, CallBack, ICreature.HeightPercent);
 			// The buffer stands still while its attack animation plays; CallBack restores the
 			// speed ratio and the walk animation when it ends.
 			MoveSpeedRatio = 0f;
@@ -362,7 +361,7 @@ public class Monster : ICreature
 
 	private void CallBack()
 	{
-		PlayAnimation(eAnimationStateName.Move, 0f, null, base.HeightPercent);
+		PlayAnimation(eAnimationStateName.Move, 0f, null, ICreature.HeightPercent);
 		MoveSpeedRatio = 1f;
 	}
 

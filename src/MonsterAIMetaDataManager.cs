@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Singleton holding AI rows grouped by AI ID, then by behaviour type.

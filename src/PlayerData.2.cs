@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using Constant_Client;
-using MsgCommon;
-using NetMsg_Client;
 using UnityEngine;
 
 /// <summary>
@@ -112,4 +109,49 @@ public class HaveSkillInfo
     /// 是否是最新的
     /// </summary>
     public bool mIsNew;
+}
+
+/// <summary>
+/// 已拥有装备信息
+/// </summary>
+public class EquipInfo
+{
+    /// <summary>
+    /// 装备类型
+    /// </summary>
+    public EquipMetaData.eEquipType mType;
+    /// <summary>
+    /// 装备等级
+    /// </summary>
+    public int mLevel;
+}
+
+/// <summary>
+/// 已拥有增益信息
+/// </summary>
+public class BuffInfo
+{
+    /// <summary>
+    /// 增益ID
+    /// </summary>
+    public int mID;
+    /// <summary>
+    /// 持续时间
+    /// </summary>
+    public float mLastTime;
+}
+
+/// <summary>
+/// 每日关卡信息
+/// </summary>
+public class DailyDataInfo
+{
+    /// <summary>
+    /// 当前每日关卡ID，从1开始
+    /// </summary>
+    public int mCurrentID;
+    /// <summary>
+    /// 剩余挑战次数
+    /// </summary>
+    public int mTryCount;
 }

@@ -81,7 +81,7 @@ public class PlayerSkill_Vortex : IPlayerSkill
 				continue;
 			}
 
-			if (creature.Value.Camp != ICreature.eCamp.Monster) {
+			if (creature.Value.Camp != (int)ICreature.eCamp.Monster) {
 				continue;
 			}
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Process-wide table of level rows keyed by ID, filled by Init and emptied by Clear.

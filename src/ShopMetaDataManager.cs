@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Process-wide table of shop rows keyed by ID; also searchable by item ID.

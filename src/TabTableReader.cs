@@ -384,8 +384,6 @@ public partial class TabTableReader
         //获取对应列的下标
         int lineIndex = getLineIndex(firstkey, keyValue);
 
-        // No out Vector2, Vector3 or Vector4 overload that takes a row index appears in this
-        // class.
         if (!getValue(colName, lineIndex, out result))
         {
             return false;

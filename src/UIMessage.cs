@@ -53,7 +53,7 @@ public class UIMessage
         UIMessageWindow.Instance.ShowDialog(content, sure, cancle);
     }
 
-    public static void ShowHint(string content, VoidDelegate callBack)
+    public static void ShowHint(string content, VoidDelegate callBack = null)
     {
         UIMessageWindow.Instance.ShowHint(content, callBack);
     }

@@ -34,11 +34,21 @@ namespace UnityEngine
         public static float FrameTime = 1f / 30f;
         public static bool QuitRequested { get; internal set; }
         /// <summary>Folder that Resources.Load reads; by default the Resources folder beside the build output.</summary>
-        public static string ResourcesPath = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
+        public static string ResourcesPath = System.IO.Path.Combine(System.AppContext.BaseDirectory, "Resources");
 
         internal static void Register(GameObject go) { lock (sObjects) sObjects.Add(go); }
         internal static void Unregister(GameObject go) { lock (sObjects) sObjects.Remove(go); }
-        internal static GameObject[] AllObjects() { lock (sObjects) return sObjects.Where(g => !g.mDestroyed).ToArray(); }
+        internal static GameObject[] AllObjects() { lock (sObjects) return sObjects.Where(g => !g.mDestroyed && !g.transform.root.gameObject.mIsAsset).ToArray(); }
+
+        internal static readonly Dictionary<string, Object> sAssets = new Dictionary<string, Object>();
+        /// <summary>Hands the game an asset that Resources.Load finds at the path, as a prefab or other asset
+        /// in the project would be. A GameObject given here leaves the scene: it is not updated, found or
+        /// unloaded, only instantiated.</summary>
+        public static void AddResource(string path, Object asset)
+        {
+            sAssets[path] = asset;
+            if (asset is GameObject go) go.mIsAsset = true;
+        }
 
         /// <summary>Runs an action on the main thread at the start of the next frame (thread safe).</summary>
         public static void Post(Action action) { sMainThread.Enqueue(action); }
@@ -115,6 +125,7 @@ namespace UnityEngine
             lock (sObjects) sObjects.Clear();
             sDestroyQueue.Clear();
             sSceneLoads.Clear();
+            sAssets.Clear();
             while (sMainThread.TryDequeue(out _)) { }
             Time.time = Time.unscaledTime = Time.timeSinceLevelLoad = 0f;
             Time.timeScale = 1f;
@@ -372,8 +383,8 @@ namespace UnityEngine
         public static string version { get { return "1.0.0"; } }
         public static string unityVersion { get { return "5.3.0"; } }
         public static string productName { get { return "Game"; } }
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
-        public static string streamingAssetsPath { get { return System.IO.Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
+        public static string dataPath { get { return System.AppContext.BaseDirectory; } }
+        public static string streamingAssetsPath { get { return System.IO.Path.Combine(System.AppContext.BaseDirectory, "StreamingAssets"); } }
         public static string temporaryCachePath { get { return System.IO.Path.GetTempPath(); } }
         /// <summary>Where PlayerPrefs and the game's saved files live: $UNITY_PERSISTENT_DATA_PATH, else a
         /// folder beside the build output. The host may point it elsewhere.</summary>
@@ -382,7 +393,7 @@ namespace UnityEngine
             get
             {
                 if (sPersistent == null)
-                    sPersistent = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH") ?? System.IO.Path.Combine(AppContext.BaseDirectory, "PersistentData");
+                    sPersistent = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH") ?? System.IO.Path.Combine(System.AppContext.BaseDirectory, "PersistentData");
                 System.IO.Directory.CreateDirectory(sPersistent);
                 return sPersistent;
             }

@@ -81,8 +81,10 @@ namespace UnityEngine
             }
             if (original is GameObject g)
             {
-                GameObject copy = g.CloneTree(null);
+                var map = new Dictionary<Object, Object>();
+                GameObject copy = g.CloneTree(null, map);
                 copy.name = g.name + "(Clone)";
+                foreach (Object m in map.Values) if (m is Component c2 && !(c2 is Transform)) Remap(c2, map);
                 copy.AwakeTree();
                 return copy;
             }
@@ -90,6 +92,26 @@ namespace UnityEngine
             return o;
         }
         internal Object ShallowCopy() { return (Object)MemberwiseClone(); }
+
+        /// <summary>As the engine does for a copied hierarchy: fields that pointed into the original now point
+        /// at the matching copies, and lists and arrays are the copy's own.</summary>
+        static void Remap(Component c, Dictionary<Object, Object> map)
+        {
+            for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != null; t = t.BaseType)
+                foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsInitOnly) continue;
+                    object v = f.GetValue(c);
+                    if (v is Object o && map.TryGetValue(o, out Object m)) f.SetValue(c, m);
+                    else if (v is Array a) { var copy = (Array)a.Clone(); for (int i = 0; i < copy.Length; i++) if (copy.GetValue(i) is Object e && map.TryGetValue(e, out Object me)) copy.SetValue(me, i); f.SetValue(c, copy); }
+                    else if (v is IList l && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>))
+                    {
+                        var copy = (IList)Activator.CreateInstance(v.GetType());
+                        foreach (object e in l) copy.Add(e is Object eo && map.TryGetValue(eo, out Object me) ? me : e);
+                        f.SetValue(c, copy);
+                    }
+                }
+        }
 
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
         public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
@@ -111,7 +133,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> mComponents = new List<Component>();
         internal bool mActiveSelf = true;
-        internal bool mKeepOnLoad;
+        internal bool mKeepOnLoad, mIsAsset;
         readonly Transform mTransform;
 
         public GameObject() : this("New Game Object") { }
@@ -260,15 +282,16 @@ namespace UnityEngine
         public static GameObject FindGameObjectWithTag(string tag) { return Engine.AllObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
         public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.AllObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 
-        internal GameObject CloneTree(Transform parent)
+        internal GameObject CloneTree(Transform parent, Dictionary<Object, Object> map)
         {
             var copy = new GameObject(name, true);
+            map[this] = copy; map[mTransform] = copy.mTransform;
             copy.tag = tag; copy.layer = layer; copy.mActiveSelf = mActiveSelf;
             Transform t = copy.mTransform;
             t.mLocalPosition = mTransform.mLocalPosition; t.mLocalRotation = mTransform.mLocalRotation; t.mLocalScale = mTransform.mLocalScale;
             if (parent != null) { t.mParent = parent; parent.mChildren.Add(t); }
-            foreach (Component c in mComponents) if (!c.mDestroyed) copy.AddCopy(c);
-            foreach (Transform child in mTransform.mChildren) child.mGameObject.CloneTree(t);
+            foreach (Component c in mComponents) if (!c.mDestroyed) map[c] = copy.AddCopy(c);
+            foreach (Transform child in mTransform.mChildren) child.mGameObject.CloneTree(t, map);
             return copy;
         }
         internal void AwakeTree()

@@ -130,7 +130,9 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
         public static Object Load(string path, Type type)
         {
-            if (string.IsNullOrEmpty(path) || !type.IsAssignableFrom(typeof(TextAsset))) return null;
+            if (string.IsNullOrEmpty(path)) return null;
+            if (Engine.sAssets.TryGetValue(path, out Object added)) return type.IsInstanceOfType(added) ? added : null;
+            if (!type.IsAssignableFrom(typeof(TextAsset))) return null;
             string basePath = Path.Combine(Engine.ResourcesPath, path.Replace('\\', '/'));
             foreach (string ext in TextExtensions)
                 if (File.Exists(basePath + ext))

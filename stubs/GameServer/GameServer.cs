@@ -1,0 +1,525 @@
+// Stand-in for the game server's logic: one in-memory player record, created by Regist and checked by
+// Login, answering every ActionType of src/ActionType.cs with the fields, in the order, that the matching
+// Message_*.cs DecodePackage reads. Plain answers from the record, changed only where the request says so.
+// A refused request answers its non-zero result code with the record's unchanged values. Before the
+// first Regist only Regist and Login are answered (the rest get HTTP 401); an unknown action gets 404.
+//
+// Ids it hands out (the metadata tables must agree):
+//   levels (checkpoint / scene ids) 1..3; daily days 1..3 play levels 1..3
+//   items (goods) 1 and 2; gun 1 (owned at start); marine 100001 (the first soldier, fixed in
+//   src/PlayerData.cs; carries gun 1)
+//   skills 1..4 (skill 1 owned at start; 4 skill slots, GameConfig MAX_MY_SKILL_COUNT = 4,
+//   Default_Skill_ID = 1); shop templates 1..3 (below); mails from 1 up
+//   gold and diamond as goods: 81100301 and 81100401 (fixed in src/PlayerData.cs AddGoodsNum)
+// Result codes: 201001 wrong passport or password, 200501 too little gold, 200502 too few diamonds,
+//   201105 too little power, 1 anything else refused (unknown id, nothing left, unpaid order).
+// Prices and rewards (the tables' SceneMetaData CostEnergy/Exp, ChariotMetaData Experience, GunsDetailMetaData
+// LevelCoin, SkillConfig cost, SkillDeblocking, PhysicalMetaData, CombatItemMetaData CostNumber must agree):
+//   a battle 5 power; a win 100 gold (200 with IsDoubleReward) and 40 + 10 x level chariot exp; chariot
+//   level L needs 100 x 2^(L-1) exp; gun level-up 100 gold x the new level; skill level-up 200 gold x
+//   (new level - 1); skill slot 2, 3, 4: 500 gold, 50 diamonds, 100 diamonds; 30 power for 10 + 5 x the
+//   purchases before diamonds; buy-and-use item 1 or 2: 100 or 150 gold; the first ad view 10 diamonds.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Scut;
+
+sealed class GameServer
+{
+    const int GOLD_GOODS = 81100301;
+    const int DIAMOND_GOODS = 81100401;
+    const int ITEM_TYPE_ITEM = 2;            // eItemType.ITEM
+    const int ITEM_TYPE_GUN = 3;             // eItemType.GUN
+    const int SKILL_SLOTS = 4;
+
+    sealed class Mail
+    {
+        public long mID;
+        public double mCreateTime;
+        public byte mIsAttach;               // 1 has attachments, 2 taken
+        public Dictionary<int, int> mItems = new Dictionary<int, int>();
+    }
+
+    sealed class ShopGoods
+    {
+        public int mTemplateID;
+        public string mProductID;
+        public int mMoneyType;               // eMoneyType: 1 Coin, 2 Jewel, 3 RMB (in-app purchase only)
+        public double mCost;
+        public int mGoodsID;
+        public int mReward;
+    }
+
+    sealed class Player
+    {
+        public string mPassport, mPassword, mUserID, mSessionID = string.Empty, mNickName;
+        public int mGold = 1000, mDiamond = 100, mPower = 30, mPowCountForBuy, mCurrTasksID, mAdvertViewCount;
+        public int mSkillUnlockNum = 1, mTankLevel = 1, mTankExp, mDailyCurrentID = 1, mDailyTryCount = 1;
+        public Dictionary<int, int> mStars = new Dictionary<int, int>();                      // level -> stars
+        public Dictionary<int, int> mItems = new Dictionary<int, int> { { 1, 3 }, { 2, 3 } };  // item -> count
+        public Dictionary<int, int> mGuns = new Dictionary<int, int> { { 1, 1 } };             // gun -> level
+        public Dictionary<int, int> mMarines = new Dictionary<int, int> { { 100001, 1 } };     // marine -> gun
+        public Dictionary<int, int> mSkills = new Dictionary<int, int> { { 1, 1 } };           // skill -> level
+        public HashSet<string> mUsedGiftCodes = new HashSet<string>();
+        public List<Mail> mMails = new List<Mail>();
+    }
+
+    static readonly ShopGoods[] sShop =
+    {
+        new ShopGoods { mTemplateID = 1, mProductID = "diamond_60", mMoneyType = 3, mCost = 0.99, mGoodsID = DIAMOND_GOODS, mReward = 60 },
+        new ShopGoods { mTemplateID = 2, mProductID = string.Empty, mMoneyType = 2, mCost = 10, mGoodsID = GOLD_GOODS, mReward = 1000 },
+        new ShopGoods { mTemplateID = 3, mProductID = string.Empty, mMoneyType = 1, mCost = 100, mGoodsID = 1, mReward = 1 },
+    };
+    // Skill slot count after an unlock -> money type and price.
+    static readonly int[] sSlotMoneyType = { 0, 0, 1, 2, 2 };
+    static readonly int[] sSlotPrice = { 0, 0, 500, 50, 100 };
+    // Combat item -> gold price of buy-and-use.
+    static readonly Dictionary<int, int> sItemPrices = new Dictionary<int, int> { { 1, 100 }, { 2, 150 } };
+    // Gift code -> goods it gives; each code once per player.
+    static readonly Dictionary<string, Dictionary<int, int>> sGiftCodes = new Dictionary<string, Dictionary<int, int>>
+    {
+        { "GIFT", new Dictionary<int, int> { { GOLD_GOODS, 100 }, { 1, 1 } } },
+    };
+
+    Player mPlayer;
+    int mRegistCount;
+    readonly Random mRandom = new Random();
+
+    /// <summary>The reply to one request body; status is the HTTP status.</summary>
+    public byte[] Handle(byte[] body, out int status)
+    {
+        WireReader reader = new WireReader(body);
+        int action = reader.ReadInt32();
+        Dictionary<string, object> request = new Dictionary<string, object>();
+        while (!reader.AtEnd)
+        {
+            string key = reader.ReadString();
+            request[key] = reader.ReadValue();
+        }
+        Console.WriteLine("Action " + action + " " + string.Join(" ", request.Select(p => p.Key + "=" + p.Value)));
+
+        WireWriter w = new WireWriter();
+        status = 200;
+        if (mPlayer == null && action != 1002 && action != 1004)
+        {
+            status = 401;                    // nobody registered yet
+            return new byte[0];
+        }
+        switch (action)
+        {
+            case 1002: Regist(w); break;
+            case 1004: Login(request, w); break;
+            case 1101: EnterBattle(w); break;
+            case 1102: BattleResult(request, w); break;
+            case 1103: w.WriteInt32(mPlayer.mDailyTryCount > 0 ? 0 : 1); break;   // EnterDailyBattle
+            case 1104: DailyBattleResult(w); break;
+            case 1201: ShopList(request, w); break;
+            case 1202: BuyItem(request, w); break;
+            case 1203: Order(w); break;
+            case 1301: SkillLevelUp(request, w); break;
+            case 1302: UnlockSkillPosition(w); break;
+            case 1401: UseItem(request, w); break;
+            case 1402: BuyUseItem(request, w); break;
+            case 1403: BuyPower(w); break;
+            case 1404: UpgradeGun(request, w); break;
+            case 1405: EquipGun(request, w); break;
+            case 1406: Gift(request, w); break;
+            case 1501: MailList(request, w); break;
+            case 1502: GetMailAttach(request, w); break;
+            case 1601: mPlayer.mCurrTasksID = Int(request, "CurrTasksID"); w.WriteInt32(0); break;   // Guide
+            case 1602: AdvertReward(w); break;
+            default: status = 404; break;
+        }
+        return w.ToArray();
+    }
+
+    static int Int(Dictionary<string, object> request, string key)
+    {
+        return request.TryGetValue(key, out object v) ? Convert.ToInt32(v) : 0;
+    }
+    static float Float(Dictionary<string, object> request, string key)
+    {
+        return request.TryGetValue(key, out object v) ? Convert.ToSingle(v) : 0f;
+    }
+    static string Str(Dictionary<string, object> request, string key)
+    {
+        return request.TryGetValue(key, out object v) ? (string)v : string.Empty;
+    }
+
+    static double Now()
+    {
+        return (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+    }
+
+    /// <summary>Adds goods to the record: gold, diamonds or items.</summary>
+    void Give(int goodsID, int count)
+    {
+        if (goodsID == GOLD_GOODS) mPlayer.mGold += count;
+        else if (goodsID == DIAMOND_GOODS) mPlayer.mDiamond += count;
+        else mPlayer.mItems[goodsID] = (mPlayer.mItems.TryGetValue(goodsID, out int n) ? n : 0) + count;
+    }
+
+    /// <summary>Takes the price when the record holds it; 0 or the result code of what is lacking.</summary>
+    int Charge(int moneyType, int price)
+    {
+        if (moneyType == 1)
+        {
+            if (mPlayer.mGold < price) return 200501;
+            mPlayer.mGold -= price;
+            return 0;
+        }
+        if (mPlayer.mDiamond < price) return 200502;
+        mPlayer.mDiamond -= price;
+        return 0;
+    }
+
+    /// <summary>Result code, gold, diamonds after a level-up of the entry at id, when the record holds it;
+    /// price gives the gold for the new level.</summary>
+    void LevelUp(Dictionary<int, int> levels, int id, Func<int, int> price, WireWriter w)
+    {
+        int code = levels.TryGetValue(id, out int level) ? Charge(1, price(level + 1)) : 1;
+        if (code == 0) levels[id] = level + 1;
+        w.WriteInt32(code);
+        w.WriteInt32(mPlayer.mGold);
+        w.WriteInt32(mPlayer.mDiamond);
+    }
+
+    void WriteItems(WireWriter w, Dictionary<int, int> items)
+    {
+        w.WriteInt32(items.Count);
+        foreach (KeyValuePair<int, int> item in items)
+        {
+            w.RecordBegin();
+            w.WriteInt32(item.Key);
+            w.WriteInt32(item.Value);
+            w.RecordEnd();
+        }
+    }
+
+    void Regist(WireWriter w)
+    {
+        mRegistCount++;
+        mPlayer = new Player();
+        mPlayer.mUserID = mRegistCount.ToString();
+        mPlayer.mPassport = "guest" + mRegistCount;
+        mPlayer.mPassword = mRandom.Next(100000, 1000000).ToString();
+        mPlayer.mNickName = mPlayer.mPassport;
+        Mail welcome = new Mail { mID = 1, mCreateTime = Now(), mIsAttach = 1 };
+        welcome.mItems[GOLD_GOODS] = 100;
+        mPlayer.mMails.Add(welcome);
+        w.WriteString(mPlayer.mPassport);
+        w.WriteString(mPlayer.mPassword);
+        w.WriteByte(1);
+    }
+
+    void Login(Dictionary<string, object> request, WireWriter w)
+    {
+        if (mPlayer == null || Str(request, "Pid") != mPlayer.mPassport || Str(request, "Password") != mPlayer.mPassword)
+        {
+            w.WriteInt32(201001);
+            return;
+        }
+        Player p = mPlayer;
+        p.mSessionID = Guid.NewGuid().ToString("N");
+        w.WriteInt32(0);
+        w.WriteString(p.mUserID);
+        w.WriteString(p.mSessionID);
+        w.WriteString(p.mNickName);
+        w.WriteInt32(p.mGold);
+        w.WriteInt32(p.mDiamond);
+        w.WriteInt32(p.mPower);
+        w.WriteInt32(0);                     // PassSecond: the record keeps no regeneration clock
+        w.WriteInt32(p.mPowCountForBuy);
+        w.WriteInt32(p.mCurrTasksID);
+        w.WriteInt32(p.mAdvertViewCount);
+        w.WriteInt32(p.mSkillUnlockNum);
+        w.WriteInt32(p.mTankLevel);
+        w.WriteInt32(p.mTankExp);
+        w.WriteDouble(Now());
+
+        w.WriteInt32(p.mStars.Count);
+        foreach (KeyValuePair<int, int> star in p.mStars)
+        {
+            w.RecordBegin();
+            w.WriteInt32(star.Key);
+            w.WriteInt32(star.Value);
+            w.RecordEnd();
+        }
+
+        w.WriteInt32(p.mItems.Count + p.mGuns.Count);
+        foreach (KeyValuePair<int, int> item in p.mItems)
+        {
+            WriteItemStruct(w, item.Key, item.Value, 1, ITEM_TYPE_ITEM);
+        }
+        foreach (KeyValuePair<int, int> gun in p.mGuns)
+        {
+            WriteItemStruct(w, gun.Key, 1, gun.Value, ITEM_TYPE_GUN);
+        }
+
+        WriteItems(w, p.mMarines);           // marine id, equipped gun id
+        WriteItems(w, p.mSkills);            // skill id, level
+
+        w.WriteInt32(p.mDailyCurrentID);
+        w.WriteInt32(p.mDailyTryCount);
+        w.WriteInt32(3);
+        for (int day = 1; day <= 3; day++)
+        {
+            w.RecordBegin();
+            w.WriteInt32(day);               // the day's level
+            w.WriteInt32(1);
+            WriteItemStruct(w, 1, day, 1, ITEM_TYPE_ITEM);
+            w.WriteInt32(SKILL_SLOTS);
+            for (int skill = 1; skill <= SKILL_SLOTS; skill++)
+            {
+                w.RecordBegin();
+                w.WriteInt32(skill);
+                w.WriteInt32(day);           // skill level
+                w.RecordEnd();
+            }
+            w.RecordEnd();
+        }
+
+        w.WriteInt32(1);
+        w.RecordBegin();
+        w.WriteString("Welcome");
+        w.WriteString("Welcome, " + p.mNickName + ".");
+        w.RecordEnd();
+    }
+
+    static void WriteItemStruct(WireWriter w, int id, int count, int level, int type)
+    {
+        w.RecordBegin();
+        w.WriteInt32(id);
+        w.WriteInt32(count);
+        w.WriteInt32(level);
+        w.WriteInt32(type);
+        w.RecordEnd();
+    }
+
+    void EnterBattle(WireWriter w)
+    {
+        int code = mPlayer.mPower >= 5 ? 0 : 201105;
+        if (code == 0) mPlayer.mPower -= 5;
+        w.WriteInt32(code);
+        w.WriteInt32(mPlayer.mPower);
+        w.WriteByte(0);                      // IsFreePower
+        w.WriteByte(0);                      // IsDoubleReward
+    }
+
+    void BattleResult(Dictionary<string, object> request, WireWriter w)
+    {
+        int level = Int(request, "CheckPointID");
+        float hp = Float(request, "PerHP");
+        int stars = hp >= 0.8f ? 3 : hp >= 0.5f ? 2 : hp > 0f ? 1 : 0;
+        int gold = 0;
+        if (stars > 0)
+        {
+            gold = Int(request, "IsDoubleReward") != 0 ? 200 : 100;
+            mPlayer.mGold += gold;
+            mPlayer.mStars[level] = Math.Max(stars, mPlayer.mStars.TryGetValue(level, out int old) ? old : 0);
+            mPlayer.mTankExp += 40 + 10 * level;
+            int need = 100 << (mPlayer.mTankLevel - 1);
+            if (mPlayer.mTankExp >= need)
+            {
+                mPlayer.mTankExp -= need;
+                mPlayer.mTankLevel++;
+            }
+        }
+        w.WriteInt32(0);
+        w.WriteInt32(0);                     // UnLockMarineID
+        w.WriteInt32(0);                     // UnLockSkillID
+        w.WriteInt32(mPlayer.mPower);
+        w.WriteInt32(stars);
+        w.WriteInt32(gold);
+        w.WriteInt32(0);                     // AwardDiamond
+        w.WriteInt32((int)(hp * 100));       // Mark
+        w.WriteInt32(0);                     // PassSecond
+        w.WriteInt32(mPlayer.mTankLevel);
+        w.WriteInt32(mPlayer.mTankExp);
+    }
+
+    void DailyBattleResult(WireWriter w)
+    {
+        Dictionary<int, int> items = new Dictionary<int, int>();
+        int code = mPlayer.mDailyTryCount > 0 ? 0 : 1;
+        if (code == 0)
+        {
+            mPlayer.mDailyTryCount--;
+            items[1] = mPlayer.mDailyCurrentID;   // the day's reward: item 1, as many as the day
+            Give(1, mPlayer.mDailyCurrentID);
+        }
+        w.WriteInt32(code);
+        w.WriteInt32(mPlayer.mDailyTryCount);
+        WriteItems(w, items);
+    }
+
+    void ShopList(Dictionary<string, object> request, WireWriter w)
+    {
+        ShopGoods[] list = Int(request, "ShopType") == 1 ? sShop : new ShopGoods[0];   // eGoodsType.Shop
+        w.WriteInt32(0);
+        w.WriteByte(0);                      // IsFirstChargeReward: no order is ever paid here
+        w.WriteInt32(list.Length);
+        foreach (ShopGoods goods in list)
+        {
+            w.RecordBegin();
+            w.WriteInt32(goods.mTemplateID);
+            w.WriteString(goods.mProductID);
+            w.WriteInt32(0);                 // Opera: no bonus
+            w.WriteInt32(0);                 // OperaNum
+            w.WriteInt32(100);               // CostReduce: full price
+            w.WriteDouble(goods.mCost);
+            w.WriteInt32(goods.mReward);
+            w.RecordEnd();
+        }
+    }
+
+    void BuyItem(Dictionary<string, object> request, WireWriter w)
+    {
+        ShopGoods goods = sShop.FirstOrDefault(g => g.mTemplateID == Int(request, "ShopID"));
+        // Goods paid with money come only through Order.
+        int code = goods == null || goods.mMoneyType == 3 ? 1 : Charge(goods.mMoneyType, (int)goods.mCost);
+        if (code == 0) Give(goods.mGoodsID, goods.mReward);
+        w.WriteInt32(code);
+        w.WriteInt32(mPlayer.mGold);
+        w.WriteInt32(mPlayer.mDiamond);
+    }
+
+    /// <summary>No receipt can be checked here, so every order stays unpaid.</summary>
+    void Order(WireWriter w)
+    {
+        w.WriteInt32(1);
+        w.WriteInt32(mPlayer.mDiamond);
+        w.WriteInt32(0);
+    }
+
+    void SkillLevelUp(Dictionary<string, object> request, WireWriter w)
+    {
+        LevelUp(mPlayer.mSkills, Int(request, "SkillID"), level => 200 * (level - 1), w);
+    }
+
+    void UnlockSkillPosition(WireWriter w)
+    {
+        int slots = mPlayer.mSkillUnlockNum + 1;
+        int code = slots <= SKILL_SLOTS ? Charge(sSlotMoneyType[slots], sSlotPrice[slots]) : 1;
+        if (code == 0) mPlayer.mSkillUnlockNum++;
+        w.WriteInt32(code);
+        w.WriteInt32(mPlayer.mSkillUnlockNum);
+        w.WriteInt32(mPlayer.mGold);
+        w.WriteInt32(mPlayer.mDiamond);
+    }
+
+    void UseItem(Dictionary<string, object> request, WireWriter w)
+    {
+        int id = Int(request, "ItemID");
+        int code = mPlayer.mItems.TryGetValue(id, out int count) && count > 0 ? 0 : 1;
+        if (code == 0) mPlayer.mItems[id] = count - 1;
+        w.WriteInt32(code);
+    }
+
+    void BuyUseItem(Dictionary<string, object> request, WireWriter w)
+    {
+        int code = sItemPrices.TryGetValue(Int(request, "ItemID"), out int price) ? Charge(1, price) : 1;
+        w.WriteInt32(code);
+        w.WriteInt32(mPlayer.mGold);
+        w.WriteInt32(mPlayer.mDiamond);
+    }
+
+    void BuyPower(WireWriter w)
+    {
+        int code = Charge(2, 10 + 5 * mPlayer.mPowCountForBuy);
+        if (code == 0)
+        {
+            mPlayer.mPower += 30;
+            mPlayer.mPowCountForBuy++;
+        }
+        w.WriteInt32(code);
+        w.WriteInt32(mPlayer.mGold);
+        w.WriteInt32(mPlayer.mDiamond);
+        w.WriteInt32(mPlayer.mPower);
+    }
+
+    void UpgradeGun(Dictionary<string, object> request, WireWriter w)
+    {
+        LevelUp(mPlayer.mGuns, Int(request, "GunID"), level => 100 * level, w);
+    }
+
+    void EquipGun(Dictionary<string, object> request, WireWriter w)
+    {
+        int gun = Int(request, "GunID");
+        int marine = Int(request, "MarineID");
+        int code = mPlayer.mGuns.ContainsKey(gun) && mPlayer.mMarines.ContainsKey(marine) ? 0 : 1;
+        if (code == 0) mPlayer.mMarines[marine] = gun;
+        w.WriteInt32(code);
+    }
+
+    void Gift(Dictionary<string, object> request, WireWriter w)
+    {
+        string giftCode = Str(request, "GiftCode");
+        Dictionary<int, int> items = new Dictionary<int, int>();
+        int code = 1;
+        if (sGiftCodes.TryGetValue(giftCode, out Dictionary<int, int> gift) && mPlayer.mUsedGiftCodes.Add(giftCode))
+        {
+            code = 0;
+            items = gift;
+            foreach (KeyValuePair<int, int> item in gift) Give(item.Key, item.Value);
+        }
+        w.WriteInt32(code);
+        WriteItems(w, items);
+    }
+
+    /// <summary>The mails newer than the one the client holds.</summary>
+    void MailList(Dictionary<string, object> request, WireWriter w)
+    {
+        long newest = request.TryGetValue("MailID", out object v) ? Convert.ToInt64(v) : 0;
+        List<Mail> mails = mPlayer.mMails.Where(m => m.mID > newest).ToList();
+        w.WriteInt32(0);
+        w.WriteInt32(mails.Count);
+        foreach (Mail mail in mails)
+        {
+            w.RecordBegin();
+            w.WriteInt64(mail.mID);
+            w.WriteByte(0);                  // TemplateID: the text is in the mail
+            w.WriteByte(2);                  // MailType: system notice
+            w.WriteString("System");
+            w.WriteString("Welcome");
+            w.WriteString("A gift to start with.");
+            w.WriteByte(1);                  // Status: unread
+            w.WriteByte(mail.mIsAttach);
+            w.WriteDouble(mail.mCreateTime);
+            WriteItems(w, mail.mItems);
+            w.RecordEnd();
+        }
+    }
+
+    void GetMailAttach(Dictionary<string, object> request, WireWriter w)
+    {
+        List<long> ids = request.TryGetValue("MailIDs", out object v) ? (List<long>)v : new List<long>();
+        Dictionary<int, int> items = new Dictionary<int, int>();
+        foreach (Mail mail in mPlayer.mMails)
+        {
+            if (!ids.Contains(mail.mID) || mail.mIsAttach != 1) continue;
+            mail.mIsAttach = 2;
+            foreach (KeyValuePair<int, int> item in mail.mItems)
+            {
+                items[item.Key] = (items.TryGetValue(item.Key, out int n) ? n : 0) + item.Value;
+                Give(item.Key, item.Value);
+            }
+        }
+        w.WriteInt32(0);
+        WriteItems(w, items);
+    }
+
+    /// <summary>Only the first ad view gives diamonds; the reply carries the reward, not the total.</summary>
+    void AdvertReward(WireWriter w)
+    {
+        int code = mPlayer.mAdvertViewCount == 0 ? 0 : 1;
+        if (code == 0)
+        {
+            mPlayer.mDiamond += 10;
+            mPlayer.mAdvertViewCount++;
+        }
+        w.WriteInt32(code);
+        w.WriteInt32(code == 0 ? 10 : 0);
+        w.WriteInt32(mPlayer.mAdvertViewCount);
+    }
+}
