@@ -5,23 +5,27 @@
 // first Regist only Regist and Login are answered (the rest get HTTP 401); an unknown action gets 404.
 //
 // Ids it hands out (the metadata tables must agree):
-//   levels (checkpoint / scene ids) 1..3; daily days 1..3 play levels 1..3
+//   levels (checkpoint / scene ids, 60000001 up): those the client reports; daily days 1..3 play levels
+//   60000001..60000003
 //   items (goods) 1 and 2; gun 1 (owned at start); marine 100001 (the first soldier, fixed in
 //   src/PlayerData.cs; carries gun 1)
 //   skills 1..4 (skill 1 owned at start; 4 skill slots, GameConfig MAX_MY_SKILL_COUNT = 4,
 //   Default_Skill_ID = 1); shop templates 1..3 (below); mails from 1 up
 //   gold and diamond as goods: 81100301 and 81100401 (fixed in src/PlayerData.cs AddGoodsNum)
+// A new player: 1000 gold, 100 diamonds, 30 power, items 1 and 2 x3, gun 1 and skill 1 at level 1, one
+//   skill slot, chariot level 1, guide step 0, daily day 1 with 1 try, one welcome mail with 100 gold.
 // Result codes: 201001 wrong passport or password, 200501 too little gold, 200502 too few diamonds,
-//   201105 too little power, 1 anything else refused (unknown id, nothing left, unpaid order).
+//   201105 too little power, 1 anything else refused (unknown id, nothing left, a receipt for no product).
 // Prices and rewards (the tables' SceneMetaData CostEnergy/Exp, ChariotMetaData Experience, GunsDetailMetaData
 // LevelCoin, SkillConfig cost, SkillDeblocking, PhysicalMetaData, CombatItemMetaData CostNumber must agree):
-//   a battle 5 power; a win 100 gold (200 with IsDoubleReward) and 40 + 10 x level chariot exp; chariot
+//   a battle 5 power; a win 100 gold (200 with IsDoubleReward) and 40 + 10 x (level % 100) chariot exp (the scene's Exp); chariot
 //   level L needs 100 x 2^(L-1) exp; gun level-up 100 gold x the new level; skill level-up 200 gold x
 //   (new level - 1); skill slot 2, 3, 4: 500 gold, 50 diamonds, 100 diamonds; 30 power for 10 + 5 x the
 //   purchases before diamonds; buy-and-use item 1 or 2: 100 or 150 gold; the first ad view 10 diamonds.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 using Scut;
 
 sealed class GameServer
@@ -115,7 +119,7 @@ sealed class GameServer
             case 1104: DailyBattleResult(w); break;
             case 1201: ShopList(request, w); break;
             case 1202: BuyItem(request, w); break;
-            case 1203: Order(w); break;
+            case 1203: Order(request, w); break;
             case 1301: SkillLevelUp(request, w); break;
             case 1302: UnlockSkillPosition(w); break;
             case 1401: UseItem(request, w); break;
@@ -265,7 +269,7 @@ sealed class GameServer
         for (int day = 1; day <= 3; day++)
         {
             w.RecordBegin();
-            w.WriteInt32(day);               // the day's level
+            w.WriteInt32(60000000 + day);    // the day's level (scene id)
             w.WriteInt32(1);
             WriteItemStruct(w, 1, day, 1, ITEM_TYPE_ITEM);
             w.WriteInt32(SKILL_SLOTS);
@@ -317,7 +321,7 @@ sealed class GameServer
             gold = Int(request, "IsDoubleReward") != 0 ? 200 : 100;
             mPlayer.mGold += gold;
             mPlayer.mStars[level] = Math.Max(stars, mPlayer.mStars.TryGetValue(level, out int old) ? old : 0);
-            mPlayer.mTankExp += 40 + 10 * level;
+            mPlayer.mTankExp += 40 + 10 * (level % 100);
             int need = 100 << (mPlayer.mTankLevel - 1);
             if (mPlayer.mTankExp >= need)
             {
@@ -384,12 +388,24 @@ sealed class GameServer
         w.WriteInt32(mPlayer.mDiamond);
     }
 
-    /// <summary>No receipt can be checked here, so every order stays unpaid.</summary>
-    void Order(WireWriter w)
+    /// <summary>The store's receipt names the product paid for; its shop entry's reward is given. A receipt
+    /// that names no product sold for money is refused.</summary>
+    void Order(Dictionary<string, object> request, WireWriter w)
     {
-        w.WriteInt32(1);
+        string productId = null;
+        try
+        {
+            using (JsonDocument receipt = JsonDocument.Parse(request.TryGetValue("Receipt", out object r) ? (string)r : "{}"))
+            {
+                if (receipt.RootElement.TryGetProperty("productId", out JsonElement id)) productId = id.GetString();
+            }
+        }
+        catch (JsonException) { }
+        ShopGoods goods = sShop.FirstOrDefault(g => g.mMoneyType == 3 && g.mProductID == productId);
+        if (goods != null) Give(goods.mGoodsID, goods.mReward);
+        w.WriteInt32(goods == null ? 1 : 0);
         w.WriteInt32(mPlayer.mDiamond);
-        w.WriteInt32(0);
+        w.WriteInt32(goods == null ? 0 : goods.mTemplateID);
     }
 
     void SkillLevelUp(Dictionary<string, object> request, WireWriter w)

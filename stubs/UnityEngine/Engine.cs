@@ -42,8 +42,8 @@ namespace UnityEngine
 
         internal static readonly Dictionary<string, Object> sAssets = new Dictionary<string, Object>();
         /// <summary>Hands the game an asset that Resources.Load finds at the path, as a prefab or other asset
-        /// in the project would be. A GameObject given here leaves the scene: it is not updated, found or
-        /// unloaded, only instantiated.</summary>
+        /// in the project would be. A GameObject given here leaves the scene: its scripts don't run and it
+        /// is not found or unloaded, only instantiated.</summary>
         public static void AddResource(string path, Object asset)
         {
             sAssets[path] = asset;

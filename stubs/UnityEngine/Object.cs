@@ -160,7 +160,7 @@ namespace UnityEngine
             get
             {
                 for (Transform t = mTransform; t != null; t = t.mParent)
-                    if (!t.mGameObject.mActiveSelf || t.mGameObject.mDestroyed) return false;
+                    if (!t.mGameObject.mActiveSelf || t.mGameObject.mDestroyed || t.mGameObject.mIsAsset) return false;
                 return true;
             }
         }
