@@ -51,11 +51,6 @@ public class UIButton : MonoBehaviour
     string mNormalSprite;
     bool mEnabled = true;
 
-    void Awake()
-    {
-        onClick = new List<EventDelegate>(onClick);
-    }
-
     /// <summary>The colour of the button at rest; also shown at once on its widget while it is enabled.</summary>
     public Color defaultColor
     {
@@ -112,11 +107,6 @@ public class UIButton : MonoBehaviour
 public class UIEventTrigger : MonoBehaviour
 {
     public List<EventDelegate> onClick = new List<EventDelegate>();
-
-    void Awake()
-    {
-        onClick = new List<EventDelegate>(onClick);
-    }
 
     void OnClick()
     {

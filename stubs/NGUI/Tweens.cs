@@ -16,12 +16,6 @@ public abstract class UITweener : MonoBehaviour
 
     public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
 
-    void Awake()
-    {
-        // A copy made by Instantiate gets its own list, as a serialized list is copied.
-        onFinished = new List<EventDelegate>(onFinished);
-    }
-
     void Update()
     {
         float step = duration > 0f ? Time.unscaledDeltaTime / duration : 1f;
