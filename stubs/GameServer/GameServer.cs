@@ -7,21 +7,26 @@
 // Ids it hands out (the metadata tables must agree):
 //   levels (checkpoint / scene ids, 60000001 up): those the client reports; daily days 1..3 play levels
 //   60000001..60000003
-//   items (goods) 1 and 2; gun 1 (owned at start); marine 100001 (the first soldier, fixed in
-//   src/PlayerData.cs; carries gun 1)
+//   items (goods) 1 and 2; guns 1..4 (gun 1 owned at start), each for one marine (GunsMetaData MarineID),
+//   levels 1..3 (GunsDetailMetaData, GameConfig MAX_GUNS_LEVEL); marines 100001..100003 with their
+//   default guns 1..3 (MarineMetaData; 100001 is the first soldier, fixed in src/PlayerData.cs)
 //   skills 1..4 (skill 1 owned at start; 4 skill slots, GameConfig MAX_MY_SKILL_COUNT = 4,
-//   Default_Skill_ID = 1); shop templates 1..3 (below); mails from 1 up
+//   Default_Skill_ID = 1), levels 1..3 (SkillConfig, MAX_SKILL_LEVEL); shop templates 1..7 (the rows of
+//   ShopMetaData, below); mails from 1 up
 //   gold and diamond as goods: 81100301 and 81100401 (fixed in src/PlayerData.cs AddGoodsNum)
 // A new player: 1000 gold, 100 diamonds, 30 power, items 1 and 2 x3, gun 1 and skill 1 at level 1, one
 //   skill slot, chariot level 1, guide step 0, daily day 1 with 1 try, one welcome mail with 100 gold.
 // Result codes: 201001 wrong passport or password, 200501 too little gold, 200502 too few diamonds,
 //   201105 too little power, 1 anything else refused (unknown id, nothing left, a receipt for no product).
 // Prices and rewards (the tables' SceneMetaData CostEnergy/Exp, ChariotMetaData Experience, GunsDetailMetaData
-// LevelCoin, SkillConfig cost, SkillDeblocking, PhysicalMetaData, CombatItemMetaData CostNumber must agree):
+// LevelCoin, SkillConfig cost, SkillDeblocking, PhysicalMetaData, CombatItemMetaData CostNumber, ShopMetaData
+// must agree):
 //   a battle 5 power; a win 100 gold (200 with IsDoubleReward) and 40 + 10 x (level % 100) chariot exp (the scene's Exp); chariot
 //   level L needs 100 x 2^(L-1) exp; gun level-up 100 gold x the new level; skill level-up 200 gold x
 //   (new level - 1); skill slot 2, 3, 4: 500 gold, 50 diamonds, 100 diamonds; 30 power for 10 + 5 x the
-//   purchases before diamonds; buy-and-use item 1 or 2: 100 or 150 gold; the first ad view 10 diamonds.
+//   purchases before diamonds; buy-and-use item 1 or 2: 100 or 150 gold; the first ad view 10 diamonds;
+//   shop goods at the row's PriceCN in its MoneyType for BaseNumber of its ItemID. A gun level past 3, a skill
+//   level past 3, a gun on another marine's hand, or a gun or marine bought twice is refused.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,9 +37,14 @@ sealed class GameServer
 {
     const int GOLD_GOODS = 81100301;
     const int DIAMOND_GOODS = 81100401;
+    const int ITEM_TYPE_GOLD = 0;            // eItemType.GOLD
+    const int ITEM_TYPE_DIAMOND = 1;         // eItemType.DIAMOND
     const int ITEM_TYPE_ITEM = 2;            // eItemType.ITEM
     const int ITEM_TYPE_GUN = 3;             // eItemType.GUN
+    const int ITEM_TYPE_MARINE = 4;          // eItemType.MARINE
     const int SKILL_SLOTS = 4;
+    const int MAX_GUN_LEVEL = 3;
+    const int MAX_SKILL_LEVEL = 3;
 
     sealed class Mail
     {
@@ -47,10 +57,12 @@ sealed class GameServer
     sealed class ShopGoods
     {
         public int mTemplateID;
+        public int mType;                    // eGoodsType: 1 Shop, 2 Prop, 3 Gun (the row's Type)
         public string mProductID;
         public int mMoneyType;               // eMoneyType: 1 Coin, 2 Jewel, 3 RMB (in-app purchase only)
         public double mCost;
-        public int mGoodsID;
+        public int mGoodsID;                 // the row's ItemID
+        public int mItemType;                // eItemType of what it gives
         public int mReward;
     }
 
@@ -70,10 +82,17 @@ sealed class GameServer
 
     static readonly ShopGoods[] sShop =
     {
-        new ShopGoods { mTemplateID = 1, mProductID = "diamond_60", mMoneyType = 3, mCost = 0.99, mGoodsID = DIAMOND_GOODS, mReward = 60 },
-        new ShopGoods { mTemplateID = 2, mProductID = string.Empty, mMoneyType = 2, mCost = 10, mGoodsID = GOLD_GOODS, mReward = 1000 },
-        new ShopGoods { mTemplateID = 3, mProductID = string.Empty, mMoneyType = 1, mCost = 100, mGoodsID = 1, mReward = 1 },
+        new ShopGoods { mTemplateID = 1, mType = 1, mProductID = "diamond_60", mMoneyType = 3, mCost = 0.99, mGoodsID = DIAMOND_GOODS, mItemType = ITEM_TYPE_DIAMOND, mReward = 60 },
+        new ShopGoods { mTemplateID = 2, mType = 1, mProductID = string.Empty, mMoneyType = 2, mCost = 10, mGoodsID = GOLD_GOODS, mItemType = ITEM_TYPE_GOLD, mReward = 1000 },
+        new ShopGoods { mTemplateID = 3, mType = 2, mProductID = string.Empty, mMoneyType = 1, mCost = 100, mGoodsID = 1, mItemType = ITEM_TYPE_ITEM, mReward = 1 },
+        new ShopGoods { mTemplateID = 4, mType = 2, mProductID = string.Empty, mMoneyType = 1, mCost = 150, mGoodsID = 2, mItemType = ITEM_TYPE_ITEM, mReward = 1 },
+        new ShopGoods { mTemplateID = 5, mType = 1, mProductID = string.Empty, mMoneyType = 2, mCost = 100, mGoodsID = 100002, mItemType = ITEM_TYPE_MARINE, mReward = 1 },
+        new ShopGoods { mTemplateID = 6, mType = 1, mProductID = string.Empty, mMoneyType = 2, mCost = 200, mGoodsID = 100003, mItemType = ITEM_TYPE_MARINE, mReward = 1 },
+        new ShopGoods { mTemplateID = 7, mType = 3, mProductID = string.Empty, mMoneyType = 1, mCost = 500, mGoodsID = 4, mItemType = ITEM_TYPE_GUN, mReward = 1 },
     };
+    // Gun -> the marine that carries it (GunsMetaData MarineID); marine -> its default gun (MarineMetaData).
+    static readonly Dictionary<int, int> sGunMarines = new Dictionary<int, int> { { 1, 100001 }, { 2, 100002 }, { 3, 100003 }, { 4, 100001 } };
+    static readonly Dictionary<int, int> sMarineGuns = new Dictionary<int, int> { { 100001, 1 }, { 100002, 2 }, { 100003, 3 } };
     // Skill slot count after an unlock -> money type and price.
     static readonly int[] sSlotMoneyType = { 0, 0, 1, 2, 2 };
     static readonly int[] sSlotPrice = { 0, 0, 500, 50, 100 };
@@ -177,11 +196,11 @@ sealed class GameServer
         return 0;
     }
 
-    /// <summary>Result code, gold, diamonds after a level-up of the entry at id, when the record holds it;
-    /// price gives the gold for the new level.</summary>
-    void LevelUp(Dictionary<int, int> levels, int id, Func<int, int> price, WireWriter w)
+    /// <summary>Result code, gold, diamonds after a level-up of the entry at id, when the record holds it
+    /// below the top level; price gives the gold for the new level.</summary>
+    void LevelUp(Dictionary<int, int> levels, int id, int maxLevel, Func<int, int> price, WireWriter w)
     {
-        int code = levels.TryGetValue(id, out int level) ? Charge(1, price(level + 1)) : 1;
+        int code = levels.TryGetValue(id, out int level) && level < maxLevel ? Charge(1, price(level + 1)) : 1;
         if (code == 0) levels[id] = level + 1;
         w.WriteInt32(code);
         w.WriteInt32(mPlayer.mGold);
@@ -357,9 +376,12 @@ sealed class GameServer
         WriteItems(w, items);
     }
 
+    /// <summary>The rows of the shop type asked for; the shop's list (eGoodsType.Shop) holds the Prop rows
+    /// too, which its Prop tab shows. Guns come in the Gun list only.</summary>
     void ShopList(Dictionary<string, object> request, WireWriter w)
     {
-        ShopGoods[] list = Int(request, "ShopType") == 1 ? sShop : new ShopGoods[0];   // eGoodsType.Shop
+        int shopType = Int(request, "ShopType");
+        ShopGoods[] list = sShop.Where(g => g.mType == shopType || (shopType == 1 && g.mType == 2)).ToArray();
         w.WriteInt32(0);
         w.WriteByte(0);                      // IsFirstChargeReward: no order is ever paid here
         w.WriteInt32(list.Length);
@@ -380,9 +402,24 @@ sealed class GameServer
     void BuyItem(Dictionary<string, object> request, WireWriter w)
     {
         ShopGoods goods = sShop.FirstOrDefault(g => g.mTemplateID == Int(request, "ShopID"));
-        // Goods paid with money come only through Order.
-        int code = goods == null || goods.mMoneyType == 3 ? 1 : Charge(goods.mMoneyType, (int)goods.mCost);
-        if (code == 0) Give(goods.mGoodsID, goods.mReward);
+        // Goods paid with money come only through Order; a gun or marine is sold once.
+        bool owned = goods != null && (goods.mItemType == ITEM_TYPE_GUN ? mPlayer.mGuns.ContainsKey(goods.mGoodsID)
+            : goods.mItemType == ITEM_TYPE_MARINE && mPlayer.mMarines.ContainsKey(goods.mGoodsID));
+        int code = goods == null || goods.mMoneyType == 3 || owned ? 1 : Charge(goods.mMoneyType, (int)goods.mCost);
+        if (code == 0 && goods.mItemType == ITEM_TYPE_GUN)
+        {
+            // As the client does, a bought gun is equipped on its marine when the record holds him.
+            mPlayer.mGuns[goods.mGoodsID] = 1;
+            int marine = sGunMarines[goods.mGoodsID];
+            if (mPlayer.mMarines.ContainsKey(marine)) mPlayer.mMarines[marine] = goods.mGoodsID;
+        }
+        else if (code == 0 && goods.mItemType == ITEM_TYPE_MARINE)
+        {
+            int gun = sMarineGuns[goods.mGoodsID];
+            mPlayer.mMarines[goods.mGoodsID] = gun;
+            if (!mPlayer.mGuns.ContainsKey(gun)) mPlayer.mGuns[gun] = 1;
+        }
+        else if (code == 0) Give(goods.mGoodsID, goods.mReward);
         w.WriteInt32(code);
         w.WriteInt32(mPlayer.mGold);
         w.WriteInt32(mPlayer.mDiamond);
@@ -410,7 +447,7 @@ sealed class GameServer
 
     void SkillLevelUp(Dictionary<string, object> request, WireWriter w)
     {
-        LevelUp(mPlayer.mSkills, Int(request, "SkillID"), level => 200 * (level - 1), w);
+        LevelUp(mPlayer.mSkills, Int(request, "SkillID"), MAX_SKILL_LEVEL, level => 200 * (level - 1), w);
     }
 
     void UnlockSkillPosition(WireWriter w)
@@ -456,14 +493,15 @@ sealed class GameServer
 
     void UpgradeGun(Dictionary<string, object> request, WireWriter w)
     {
-        LevelUp(mPlayer.mGuns, Int(request, "GunID"), level => 100 * level, w);
+        LevelUp(mPlayer.mGuns, Int(request, "GunID"), MAX_GUN_LEVEL, level => 100 * level, w);
     }
 
     void EquipGun(Dictionary<string, object> request, WireWriter w)
     {
         int gun = Int(request, "GunID");
         int marine = Int(request, "MarineID");
-        int code = mPlayer.mGuns.ContainsKey(gun) && mPlayer.mMarines.ContainsKey(marine) ? 0 : 1;
+        int code = mPlayer.mGuns.ContainsKey(gun) && mPlayer.mMarines.ContainsKey(marine)
+            && sGunMarines[gun] == marine ? 0 : 1;
         if (code == 0) mPlayer.mMarines[marine] = gun;
         w.WriteInt32(code);
     }
