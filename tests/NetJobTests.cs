@@ -62,6 +62,16 @@ public class NetJobTests : GameTest
         grid.transform.SetParent(view.transform, false);
     }
 
+    /// <summary>Runs frames until the game clock has moved on by the seconds given.</summary>
+    static void RunGameTime(float seconds)
+    {
+        float end = Time.time + seconds;
+        while (Time.time < end)
+        {
+            Engine.Step();
+        }
+    }
+
     static UIMessageWindow Dialog
     {
         get { return UIMessageWindow.Instance; }
@@ -148,6 +158,59 @@ public class NetJobTests : GameTest
             Assert.Equal("LoginError : 1", Dialog.mContent.text);
             Assert.False(shop.mOutGiftObj.activeSelf);
             Assert.Equal(goldBefore + 100, data.mGold);
+        }
+        Assert.Empty(mExceptions);
+    }
+
+    [Fact]
+    public void StaminaComesBackOneIntervalAtATimeUpToTheTop()
+    {
+        StartGame();
+        PlayerData data;
+        using (new LocalGameServer())
+        {
+            data = LogIn();
+        }
+        VitalityMetaData rule = VitalityMetaDataManager.Instance.GetMetaData(1);
+        Assert.Equal(rule.mMaxVitality, data.mVitality);
+        data.mVitality = rule.mMaxVitality - 2 * rule.mIntervalNum;     // as a battle's result leaves it
+        Time.timeScale = 30f;
+
+        RunGameTime(rule.mIntervalTime - 5);
+        Assert.Equal(rule.mMaxVitality - 2 * rule.mIntervalNum, data.mVitality);
+        RunGameTime(10);
+        Assert.Equal(rule.mMaxVitality - rule.mIntervalNum, data.mVitality);
+        RunGameTime(rule.mIntervalTime);
+        Assert.Equal(rule.mMaxVitality, data.mVitality);
+        RunGameTime(2 * rule.mIntervalTime);
+        Assert.Equal(rule.mMaxVitality, data.mVitality);
+        Assert.Equal("00:00", GlobalUIManager.Instance.mCountDown);
+        Assert.Empty(mExceptions);
+    }
+
+    [Fact]
+    public void BuyingStaminaPaysTheServersRisingPrice()
+    {
+        StartGame();
+        using (new LocalGameServer())
+        {
+            PlayerData data = LogIn();
+            UILevelPanel level = LevelScreen();
+            VitalityMetaData rule = VitalityMetaDataManager.Instance.GetMetaData(1);
+            int jewel = data.mJewel, power = data.mVitality;
+            for (int bought = 0; bought < 2; bought++)
+            {
+                level.OpenVitalityPanel();
+                int price = rule.mCostNumber + rule.mCostIncrease * bought;
+                Assert.StartsWith("Pay " + price + " ", Dialog.mContent.text);
+                Dialog.OnSureBtnClick();
+                RunUntil(() => data.mBuyVitalityTimes == bought + 1);
+                jewel -= price;
+                power += rule.mGetVitalityNum;
+                Assert.Equal(jewel, data.mJewel);
+                Assert.Equal(power, data.mVitality);
+                Assert.Equal(power + " / " + GameConfig.MAX_VITALITY, level.mVitalityLab.text);
+            }
         }
         Assert.Empty(mExceptions);
     }

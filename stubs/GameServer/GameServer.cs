@@ -24,7 +24,8 @@
 //   a battle 5 power; a win 100 gold (200 with IsDoubleReward) and 40 + 10 x (level % 100) chariot exp (the scene's Exp); chariot
 //   level L needs 100 x 2^(L-1) exp; gun level-up 100 gold x the new level; skill level-up 200 gold x
 //   (new level - 1); skill slot 2, 3, 4: 500 gold, 50 diamonds, 100 diamonds; 30 power for 10 + 5 x the
-//   purchases before diamonds; buy-and-use item 1 or 2: 100 or 150 gold; the first ad view 10 diamonds;
+//   purchases before diamonds; power comes back 1 each 300 s up to 30 (PhysicalMetaData; the interval runs
+//   while power is below 30, PassSecond is the seconds into it); buy-and-use item 1 or 2: 100 or 150 gold; the first ad view 10 diamonds;
 //   shop goods at the row's PriceCN in its MoneyType for BaseNumber of its ItemID. A gun level past 3, a skill
 //   level past 3, a gun on another marine's hand, or a gun or marine bought twice is refused.
 using System;
@@ -45,6 +46,9 @@ sealed class GameServer
     const int SKILL_SLOTS = 4;
     const int MAX_GUN_LEVEL = 3;
     const int MAX_SKILL_LEVEL = 3;
+    const int MAX_POWER = 30;                // PhysicalMetaData PhysicalMaxLimit
+    const int POWER_INTERVAL = 300;          // RecoveryIntervalTime, seconds
+    const int POWER_PER_INTERVAL = 1;        // RecoveryIntervalNumber
 
     sealed class Mail
     {
@@ -71,6 +75,7 @@ sealed class GameServer
         public string mPassport, mPassword, mUserID, mSessionID = string.Empty, mNickName;
         public int mGold = 1000, mDiamond = 100, mPower = 30, mPowCountForBuy, mCurrTasksID, mAdvertViewCount;
         public int mSkillUnlockNum = 1, mTankLevel = 1, mTankExp, mDailyCurrentID = 1, mDailyTryCount = 1;
+        public DateTime mPowerTime = DateTime.UtcNow;                                          // start of the running interval
         public Dictionary<int, int> mStars = new Dictionary<int, int>();                      // level -> stars
         public Dictionary<int, int> mItems = new Dictionary<int, int> { { 1, 3 }, { 2, 3 } };  // item -> count
         public Dictionary<int, int> mGuns = new Dictionary<int, int> { { 1, 1 } };             // gun -> level
@@ -106,6 +111,7 @@ sealed class GameServer
 
     Player mPlayer;
     int mRegistCount;
+    int mPassSecond;
     readonly Random mRandom = new Random();
 
     /// <summary>The reply to one request body; status is the HTTP status.</summary>
@@ -127,6 +133,10 @@ sealed class GameServer
         {
             status = 401;                    // nobody registered yet
             return new byte[0];
+        }
+        if (mPlayer != null)
+        {
+            RecoverPower();
         }
         switch (action)
         {
@@ -167,6 +177,17 @@ sealed class GameServer
     static string Str(Dictionary<string, object> request, string key)
     {
         return request.TryGetValue(key, out object v) ? (string)v : string.Empty;
+    }
+
+    /// <summary>Gives the power of the intervals run out since the last request; at the top the interval
+    /// starts again, so it runs from the request that takes power.</summary>
+    void RecoverPower()
+    {
+        DateTime now = DateTime.UtcNow;
+        int intervals = (int)((now - mPlayer.mPowerTime).TotalSeconds / POWER_INTERVAL);
+        mPlayer.mPower = Math.Max(mPlayer.mPower, Math.Min(MAX_POWER, mPlayer.mPower + intervals * POWER_PER_INTERVAL));
+        mPlayer.mPowerTime = mPlayer.mPower >= MAX_POWER ? now : mPlayer.mPowerTime.AddSeconds(intervals * POWER_INTERVAL);
+        mPassSecond = (int)(now - mPlayer.mPowerTime).TotalSeconds;
     }
 
     static double Now()
@@ -251,7 +272,7 @@ sealed class GameServer
         w.WriteInt32(p.mGold);
         w.WriteInt32(p.mDiamond);
         w.WriteInt32(p.mPower);
-        w.WriteInt32(0);                     // PassSecond: the record keeps no regeneration clock
+        w.WriteInt32(mPassSecond);
         w.WriteInt32(p.mPowCountForBuy);
         w.WriteInt32(p.mCurrTasksID);
         w.WriteInt32(p.mAdvertViewCount);
@@ -356,7 +377,7 @@ sealed class GameServer
         w.WriteInt32(gold);
         w.WriteInt32(0);                     // AwardDiamond
         w.WriteInt32((int)(hp * 100));       // Mark
-        w.WriteInt32(0);                     // PassSecond
+        w.WriteInt32(mPassSecond);
         w.WriteInt32(mPlayer.mTankLevel);
         w.WriteInt32(mPlayer.mTankExp);
     }
