@@ -62,6 +62,19 @@ public class NetJobTests : GameTest
         grid.transform.SetParent(view.transform, false);
     }
 
+    /// <summary>Widgets a prefab holds in a list: count new children of the parent, each with a T.</summary>
+    static List<T> Children<T>(Component parent, int count) where T : Component
+    {
+        var list = new List<T>();
+        for (int i = 0; i < count; i++)
+        {
+            var child = new GameObject(typeof(T).Name + i);
+            child.transform.SetParent(parent.transform, false);
+            list.Add(child.AddComponent<T>());
+        }
+        return list;
+    }
+
     /// <summary>Runs frames until the game clock has moved on by the seconds given.</summary>
     static void RunGameTime(float seconds)
     {
@@ -211,6 +224,171 @@ public class NetJobTests : GameTest
                 Assert.Equal(power, data.mVitality);
                 Assert.Equal(power + " / " + GameConfig.MAX_VITALITY, level.mVitalityLab.text);
             }
+        }
+        Assert.Empty(mExceptions);
+    }
+
+    /// <summary>The role screen as its prefab holds it, opened from the level screen; it asks the server
+    /// for the gun list and shows the first marine.</summary>
+    static UIRoleUpgradePanel OpenRoleScreen(UILevelPanel level)
+    {
+        UIRoleUpgradePanel prefab = Prefab<UIRoleUpgradePanel>("UI/MainUI/UIRoleUpgradePanel");
+        prefab.mPropList = Children<UISprite>(prefab, 2);
+        prefab.mUpgradeBtn.gameObject.AddComponent<BoxCollider>();
+        prefab.mItemPrefab.mBack.gameObject.AddComponent<UIButton>();
+        prefab.mGunItem.mPropList = Children<UISprite>(prefab.mGunItem, 2);
+        prefab.mGunItem.mBtnList = Children<UIButton>(prefab.mGunItem, 3).Select(b => b.gameObject).ToList();
+        prefab.mGunItem.mBtnList[1].AddComponent<BoxCollider>();
+        Prefab<UIPlayerLvUpPanel>(UIPlayerLvUpPanel.LEVEL_UP_PANEL_PATH);
+        level.OpenRoleUpgradePanel();
+        RunUntil(() => UIRoleUpgradePanel.Instance.mGunGrid.transform.childCount > 0);
+        return UIRoleUpgradePanel.Instance;
+    }
+
+    static UIGunInfoItem GunItem(UIRoleUpgradePanel screen, int gunID)
+    {
+        return screen.mGunGrid.GetComponentsInChildren<UIGunInfoItem>().Single(g => g.mData.mID == gunID);
+    }
+
+    [Fact]
+    public void GunsAreUpgradedBoughtAndEquippedAsTheServerKeepsThem()
+    {
+        StartGame();
+        using (new LocalGameServer())
+        {
+            PlayerData data = LogIn();
+            UIRoleUpgradePanel screen = OpenRoleScreen(LevelScreen());
+            int marine = data.mSoldiers[0].mID;
+            int gun = data.GetSoldier(marine).mEquipGunID;
+            Assert.Equal(1, data.GetGunData(gun).Value.mLevel);
+
+            // Upgrade the marine's gun: the next level's price is paid.
+            int gold = data.mGold;
+            screen.OnUpgrade();
+            RunUntil(() => data.GetGunData(gun).Value.mLevel == 2);
+            gold -= GunsDetailMetaDataManager.Instance.GetMetaData(gun, 2).mPrice;
+            Assert.Equal(gold, data.mGold);
+            Assert.Equal("2", screen.mLevel.text);
+
+            // That opens the marine's other gun to buy (the gun shop row's price); bought, he holds it.
+            GunsDetailMetaData other = MarineMetaDataManager.Instance.mGunInfoDic[marine].Single(g => g.mID != gun);
+            screen.OnBuyGun(GunItem(screen, other.mID));
+            RunUntil(() => data.GetGunData(other.mID).HasValue);
+            gold -= (int)ShopMetaDataManager.Instance.GetShopDataByOriginID(other.mID).mPrice;
+            Assert.Equal(gold, data.mGold);
+            Assert.Equal(other.mID, data.GetSoldier(marine).mEquipGunID);
+
+            // He takes the first gun back.
+            screen.OnEquipGun(GunItem(screen, gun));
+            RunUntil(() => data.GetSoldier(marine).mEquipGunID == gun);
+
+            // The server kept it all: the next login brings the same.
+            data.mGold = -1;
+            UIStartPanel.Login(UIStartPanel.Passport, UIStartPanel.Password, Define.RETAILID);
+            RunUntil(() => data.mGold >= 0);
+            Assert.Equal(gold, data.mGold);
+            Assert.Equal(2, data.GetGunData(gun).Value.mLevel);
+            Assert.Equal(1, data.GetGunData(other.mID).Value.mLevel);
+            Assert.Equal(gun, data.GetSoldier(marine).mEquipGunID);
+        }
+        Assert.Empty(mExceptions);
+    }
+
+    /// <summary>The skill screen as its prefab holds it, opened from the level screen.</summary>
+    static UISkillUpgradePanel OpenSkillScreen(UILevelPanel level)
+    {
+        UISkillUpgradePanel prefab = Prefab<UISkillUpgradePanel>(UISkillUpgradePanel.SKILL_UPGRADE_PANEL_PATH);
+        prefab.mSkillItem.gameObject.AddComponent<BoxCollider>();
+        prefab.mSkillItem.mIcon.gameObject.AddComponent<UIButton>();
+        prefab.mSkillItem.mIcon.gameObject.AddComponent<DragSkillItem>();
+        foreach (UISkillInfo info in new[] { prefab.mSkillInfo, prefab.mSkillDetailInfo, prefab.mSkillNextDetailInfo })
+        {
+            info.mUpgradeButton.gameObject.AddComponent<BoxCollider>();
+        }
+        level.OpenSkillUpgradePanel();
+        return UISkillUpgradePanel.Instance;
+    }
+
+    [Fact]
+    public void SkillsAreUpgradedAndSlotsUnlockedForTheServersPrice()
+    {
+        StartGame();
+        using (new LocalGameServer())
+        {
+            PlayerData data = LogIn();
+            UISkillUpgradePanel screen = OpenSkillScreen(LevelScreen());
+            int skill = data.mHaveSkills[0].mID;
+
+            // Upgrade the owned skill: the next level's cost is paid.
+            int gold = data.mGold;
+            screen.OnUpgradeClick();
+            screen.OnUpGradeButton();
+            RunUntil(() => data.GetSkillLevel(skill) == 2);
+            gold -= SkillConfigDataManager.Instance.GetMetaData(skill, 2).mConsumption;
+            Assert.Equal(gold, data.mGold);
+
+            // The next locked slot opens at its chariot level only.
+            int slot = data.LockSkillSlot();
+            SkillDeblockingData unlock = SkillDeblockingDataManager.Instance.GetSkillDeblockingBySlot(slot);
+            UISkillItem slotItem = screen.mMySkillGrid.transform.GetChild(slot).GetComponent<UISkillItem>();
+            Assert.True(data.mChariotLevel < unlock.mLevel);
+            EventDelegate.Execute(slotItem.mLockButton.onClick);
+            Assert.Equal("Unlocks at chariot level " + unlock.mLevel + ".", Dialog.mContent.text);
+            Assert.True(data.IsSkillSlotLocked(slot));
+
+            data.mChariotLevel = unlock.mLevel;                            // as battles bring it
+            EventDelegate.Execute(slotItem.mLockButton.onClick);
+            Dialog.OnSureBtnClick();
+            RunUntil(() => !data.IsSkillSlotLocked(slot));
+            Assert.Equal(gold - (int)unlock.mMoney, data.mGold);
+            Assert.Equal(0, data.mSkillSlots[slot]);
+        }
+        Assert.Empty(mExceptions);
+    }
+
+    /// <summary>The mail screen as its prefab holds it, opened from the level screen.</summary>
+    static UIMailPanel OpenMailScreen(UILevelPanel level)
+    {
+        UIMailPanel prefab = Prefab<UIMailPanel>(UIMailPanel.PLAYER_UPGRADE_PANEL_PATH);
+        prefab.mGetRewardBtn.gameObject.AddComponent<BoxCollider>();
+        prefab.mGetAllRewardBtn.gameObject.AddComponent<BoxCollider>();
+        prefab.mIconScrollView.gameObject.AddComponent<UIPanel>();
+        level.OpenMailPanel();
+        return UIMailPanel.Instance;
+    }
+
+    [Fact]
+    public void MailIsListedAndItsAttachmentTakenOnce()
+    {
+        StartGame();
+        using (new LocalGameServer())
+        {
+            PlayerData data = LogIn();
+            UILevelPanel level = LevelScreen();
+            GlobalUIManager.Instance.C2S_MailInfo();                     // as the level screen asks on start
+            RunUntil(() => data.mMailInfoList.Count > 0);
+            Assert.True(level.mMailNote.activeSelf);
+
+            UIMailPanel screen = OpenMailScreen(level);
+            UIMailItem mail = screen.mMailGrid.GetComponentsInChildren<UIMailItem>().Single();
+            MailData attached = Assert.Single(data.mMailInfoList);
+            Assert.Same(attached, mail.mData);
+            BaseItemData item = Assert.Single(attached.mItem);
+
+            screen.OnClickEvent(mail);
+            int gold = data.mGold;
+            screen.C2S_GetReward();
+            RunUntil(() => data.mGold != gold);
+            Assert.Equal(81100301, item.mID);                             // gold
+            Assert.Equal(gold + item.mNum, data.mGold);
+            Assert.Empty(data.mMailInfoList);
+
+            // Asked again, the server has no mail left to give (the reply's handler hides the wait panel).
+            UIMessage.ShowWaitPanel();
+            GlobalUIManager.Instance.C2S_MailInfo();
+            RunUntil(() => !Dialog.mWaitPanel.activeSelf);
+            Assert.Empty(data.mMailInfoList);
+            Assert.False(level.mMailNote.activeSelf);
         }
         Assert.Empty(mExceptions);
     }

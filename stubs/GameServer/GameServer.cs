@@ -542,11 +542,12 @@ sealed class GameServer
         WriteItems(w, items);
     }
 
-    /// <summary>The mails newer than the one the client holds.</summary>
+    /// <summary>The mails newer than the one the client holds, but those whose attachments were taken: the
+    /// client deletes a mail when it takes them, and asks from 0 again once it holds none.</summary>
     void MailList(Dictionary<string, object> request, WireWriter w)
     {
         long newest = request.TryGetValue("MailID", out object v) ? Convert.ToInt64(v) : 0;
-        List<Mail> mails = mPlayer.mMails.Where(m => m.mID > newest).ToList();
+        List<Mail> mails = mPlayer.mMails.Where(m => m.mID > newest && m.mIsAttach != 2).ToList();
         w.WriteInt32(0);
         w.WriteInt32(mails.Count);
         foreach (Mail mail in mails)

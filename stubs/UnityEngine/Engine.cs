@@ -164,7 +164,7 @@ namespace UnityEngine
             if (value) AwakeAndEnable(mb);
             else Disable(mb);
         }
-        static void Disable(MonoBehaviour mb)
+        internal static void Disable(MonoBehaviour mb)
         {
             if (!mb.mOnEnableCalled) return;
             mb.mOnEnableCalled = false;

@@ -294,6 +294,12 @@ namespace UnityEngine
             foreach (Transform child in mTransform.mChildren) child.mGameObject.CloneTree(t, map);
             return copy;
         }
+        /// <summary>As the engine does, every script of a destroyed tree is disabled before any part of it goes.</summary>
+        void DisableTree()
+        {
+            foreach (Component c in mComponents.ToArray()) if (c is MonoBehaviour mb) Engine.Disable(mb);
+            foreach (Transform child in mTransform.mChildren.ToArray()) child.mGameObject.DisableTree();
+        }
         internal void AwakeTree()
         {
             if (!activeInHierarchy) return;
@@ -304,6 +310,7 @@ namespace UnityEngine
         internal override void DestroyNow()
         {
             if (mDestroyed) return;
+            DisableTree();
             foreach (Transform child in mTransform.mChildren.ToArray()) child.mGameObject.DestroyNow();
             foreach (Component c in mComponents.ToArray()) if (!(c is Transform)) c.DestroyNow();
             mDestroyed = true;
