@@ -32,7 +32,8 @@ public class NetJobTests : GameTest
     {
         PlayerDataManager.Instance.mUserID = null;
         PlayerDataManager.Instance.mPlayerData = new PlayerData();
-        Prefab<UIMessageWindow>(UIRootManager.UIPATH);
+        UIMessageWindow window = Prefab<UIMessageWindow>(UIRootManager.UIPATH);
+        window.mDiaglogPanel.gameObject.SetActive(false);                 // the dialog shows when asked
         new GameObject().AddComponent<GlobalUIManager>();
         new GameObject().AddComponent<UIStartPanel>().Regist();
         RunUntil(() => PlayerDataManager.Instance.mPlayerData.mShopResult.HasValue
@@ -389,6 +390,75 @@ public class NetJobTests : GameTest
             RunUntil(() => !Dialog.mWaitPanel.activeSelf);
             Assert.Empty(data.mMailInfoList);
             Assert.False(level.mMailNote.activeSelf);
+        }
+        Assert.Empty(mExceptions);
+    }
+
+    [Fact]
+    public void GuideStepsRunToTheRecordStepWhichTheServerKeeps()
+    {
+        StartGame();
+        using (new LocalGameServer())
+        {
+            PlayerData data = LogIn();
+            Assert.Equal(0, data.mNewbieGuideID);
+            UIGuidePanel prefab = Prefab<UIGuidePanel>("UI/MainUI/UIGuidePanel");
+            prefab.mBack.AddComponent<BoxCollider>();
+            prefab.mBack.AddComponent<UIEventTrigger>();
+            prefab.mBack.AddComponent<MeshRenderer>();
+            prefab.mMask.AddComponent<BoxCollider>();
+            prefab.mTips.SetActive(false);
+
+            // The battle guide (guide 1) done, the screens' guide (guide 2) comes next.
+            data.mNewbieGuideID = 1;
+            GuideManager.Instance.Init();                                 // as GlobalUIManager starts it
+            GuideManager.Instance.CheckGuideStart();                      // as the level screen does
+            GuideMetaData guide = GuideMetaDataManager.Instance.GetMetaData(2);
+            int step = guide.mStartGuideID;
+            UIMessage.ShowWaitPanel();
+            while (step != -1)
+            {
+                GuideStepMetaData stepData = GuideStepMetaDataManager.Instance.GetMetaData(step);
+                UIGuidePanel panel = null;
+                RunUntil(() => (panel = Object.FindObjectOfType<UIGuidePanel>()) != null && panel.mTips.activeSelf);
+                Assert.Equal(stepData.mTipsContent, panel.mTipsContent.text);
+                EventDelegate.Execute(panel.mBack.GetComponent<UIEventTrigger>().onClick);   // a click on the backdrop
+                Assert.False(panel.mTips.activeSelf);
+                step = stepData.mNextID;
+            }
+            Assert.False(GuideManager.Instance.mIsInGuide);
+            Assert.Equal(guide.mID, data.mNewbieGuideID);
+
+            // The record step went to the server, before the mail list the guide's end asks for (its
+            // reply hides the wait panel): the next login brings it.
+            RunUntil(() => !Dialog.mWaitPanel.activeSelf);
+            data.mNewbieGuideID = -1;
+            UIStartPanel.Login(UIStartPanel.Passport, UIStartPanel.Password, Define.RETAILID);
+            RunUntil(() => data.mNewbieGuideID != -1);
+            Assert.Equal(guide.mID, data.mNewbieGuideID);
+        }
+        Assert.Empty(mExceptions);
+    }
+
+    [Fact]
+    public void AdRewardIsCreditedForTheFirstViewOnly()
+    {
+        StartGame();
+        using (new LocalGameServer())
+        {
+            PlayerData data = LogIn();
+            Assert.Equal(0, data.mAdvertViewCount);
+            int jewel = data.mJewel;
+            Net.Instance.Send(new Message_AdvertReward());                // as UnityAdsManager sends it after a whole ad
+            RunUntil(() => data.mAdvertViewCount == 1);
+            Assert.Equal(jewel + 10, data.mJewel);                        // the server's reward for the first view
+            Assert.False(UnityAdsManager.Instance.mShowNote);
+
+            Net.Instance.Send(new Message_AdvertReward());
+            RunUntil(() => Dialog.mDiaglogPanel.gameObject.activeSelf);
+            Assert.Equal("LoginError : 1", Dialog.mContent.text);
+            Assert.Equal(jewel + 10, data.mJewel);
+            Assert.Equal(1, data.mAdvertViewCount);
         }
         Assert.Empty(mExceptions);
     }
