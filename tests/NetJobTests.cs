@@ -462,4 +462,54 @@ public class NetJobTests : GameTest
         }
         Assert.Empty(mExceptions);
     }
+
+    [Fact]
+    public void ASendWithNoServerStopsTheGameWithADialogAndTheNetworkScreenResends()
+    {
+        StartGame();
+        Net.NetError original = Net.Instance.NetErrorCallback;
+        new GameObject().AddComponent<InitApp>();                         // its Awake hands Net the error callback
+        Prefab<UIMessageWindow>(UIRootManager.UIPATH).mDiaglogPanel.gameObject.SetActive(false);
+        var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        probe.Start();
+        NetWriter.SetUrl("http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/");
+        probe.Stop();                                                     // nothing listens there now
+
+        var errors = new List<(Net.eNetError, int)>();
+        Net.NetError game = Net.Instance.NetErrorCallback;
+        Net.Instance.NetErrorCallback = (type, actionId, message) =>
+        {
+            errors.Add((type, actionId));
+            game(type, actionId, message);
+        };
+        try
+        {
+            var result = new Message_BattleResult { mCheckPointID = 60000001, mHP = 1f };
+            Net.Instance.Send(result);                                    // as BattleScene sends a battle's result
+            RunUntil(() => errors.Count == 1);
+            Assert.Equal((Net.eNetError.eConnectFailed, (int)ActionType.BattleResult), errors[0]);
+            Assert.True(Dialog.mDiaglogPanel.gameObject.activeSelf);
+            Assert.Equal(LocalizationHelper.GetValue("201800"), Dialog.mContent.text);
+            Assert.Equal(0f, Time.timeScale);
+
+            // The network screen, made as UIBattleScene.ShowNetWorkPanel makes it, sends the same result again.
+            Prefab<UINetWorkPanel>(UINetWorkPanel.PATH);
+            UINetWorkPanel panel = GameObjectHelper.Create<UINetWorkPanel>(UINetWorkPanel.PATH);
+            panel.Init(result);
+            panel.OnRetryClick();
+            RunUntil(() => errors.Count == 2);
+            Assert.Equal(errors[0], errors[1]);
+            Assert.True(panel == null);
+
+            // The dialog's button goes back to the login scene with time running again.
+            Dialog.OnBtnClick();
+            Assert.Equal(1f, Time.timeScale);
+            Assert.Equal(eGameScene.GS_LOGIN_SCENE, AppContext.Instance.GameScene);
+        }
+        finally
+        {
+            Net.Instance.NetErrorCallback = original;
+        }
+        Assert.Empty(mExceptions);
+    }
 }
