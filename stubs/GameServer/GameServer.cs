@@ -25,9 +25,10 @@
 //   level L needs 100 x 2^(L-1) exp; gun level-up 100 gold x the new level; skill level-up 200 gold x
 //   (new level - 1); skill slot 2, 3, 4: 500 gold, 50 diamonds, 100 diamonds; 30 power for 10 + 5 x the
 //   purchases before diamonds; power comes back 1 each 300 s up to 30 (PhysicalMetaData; the interval runs
-//   while power is below 30, PassSecond is the seconds into it); buy-and-use item 1 or 2: 100 or 150 gold; the first ad view 10 diamonds;
-//   shop goods at the row's PriceCN in its MoneyType for BaseNumber of its ItemID. A gun level past 3, a skill
-//   level past 3, a gun on another marine's hand, or a gun or marine bought twice is refused.
+//   while power is below 30, PassSecond is the seconds into it); buy-and-use item 1 or 2: 100 or 150 gold;
+//   the first ad view 10 diamonds; shop goods at the row's PriceCN in its MoneyType for BaseNumber of its
+//   ItemID. A gun level past 3, a skill level past 3, a gun on another marine's hand, or a gun or marine
+//   bought twice is refused.
 using System;
 using System.Collections.Generic;
 using System.Linq;
