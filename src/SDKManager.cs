@@ -99,10 +99,11 @@ public class SDKManager
     }
 
     /// <summary>
-    /// Nothing was paid, so nothing is sent; the shop's wait panel runs out by itself.
+    /// Nothing was paid, so nothing is sent; the wait panel that the shop opened for the store closes.
     /// </summary>
     private void PurchaseFailed(string error)
     {
         Debug.Log("Purchase failed: " + error);
+        UIMessage.HideWaitPanel();
     }
 }
