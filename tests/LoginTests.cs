@@ -7,6 +7,7 @@ public class LoginTests : GameTest
     public void RegisterThenLoginFillsThePlayerData()
     {
         StartGame();
+        PlayerDataManager.Instance.mUserID = string.Empty;
         using (new LocalGameServer())
         {
             Prefab<UIMessageWindow>(UIRootManager.UIPATH);
