@@ -99,7 +99,6 @@ public class NetJobTests : GameTest
         {
             InScrollView(grid);
         }
-        prefab.mShopItem.mButton.gameObject.AddComponent<BoxCollider>();
         level.OpenGoldPanel();
         return UIShopPanel.Instance;
     }
@@ -235,7 +234,6 @@ public class NetJobTests : GameTest
     {
         UIRoleUpgradePanel prefab = Prefab<UIRoleUpgradePanel>("UI/MainUI/UIRoleUpgradePanel");
         prefab.mPropList = Children<UISprite>(prefab, 2);
-        prefab.mUpgradeBtn.gameObject.AddComponent<BoxCollider>();
         prefab.mItemPrefab.mBack.gameObject.AddComponent<UIButton>();
         prefab.mGunItem.mPropList = Children<UISprite>(prefab.mGunItem, 2);
         prefab.mGunItem.mBtnList = Children<UIButton>(prefab.mGunItem, 3).Select(b => b.gameObject).ToList();
@@ -302,10 +300,6 @@ public class NetJobTests : GameTest
         prefab.mSkillItem.gameObject.AddComponent<BoxCollider>();
         prefab.mSkillItem.mIcon.gameObject.AddComponent<UIButton>();
         prefab.mSkillItem.mIcon.gameObject.AddComponent<DragSkillItem>();
-        foreach (UISkillInfo info in new[] { prefab.mSkillInfo, prefab.mSkillDetailInfo, prefab.mSkillNextDetailInfo })
-        {
-            info.mUpgradeButton.gameObject.AddComponent<BoxCollider>();
-        }
         level.OpenSkillUpgradePanel();
         return UISkillUpgradePanel.Instance;
     }
@@ -351,8 +345,6 @@ public class NetJobTests : GameTest
     static UIMailPanel OpenMailScreen(UILevelPanel level)
     {
         UIMailPanel prefab = Prefab<UIMailPanel>(UIMailPanel.PLAYER_UPGRADE_PANEL_PATH);
-        prefab.mGetRewardBtn.gameObject.AddComponent<BoxCollider>();
-        prefab.mGetAllRewardBtn.gameObject.AddComponent<BoxCollider>();
         prefab.mIconScrollView.gameObject.AddComponent<UIPanel>();
         level.OpenMailPanel();
         return UIMailPanel.Instance;

@@ -63,6 +63,8 @@ public abstract class GameTest : IDisposable
             else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract)
             {
                 var c = child.AddComponent(f.FieldType);
+                // NGUI buttons take clicks through their collider, which the game switches.
+                if (c is UIButton) child.AddComponent<BoxCollider>();
                 f.SetValue(component, c);
                 if (depth > 0 && c is MonoBehaviour) Wire(c, depth - 1);
             }

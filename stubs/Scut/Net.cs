@@ -170,10 +170,11 @@ public class Net
     public void Send(GameAction action)
     {
         byte[] body = action.Encode();
-        _ = Post(action, NetWriter.Url, body);
+        _ = Post(action, NetWriter.Url, body, UnityEngine.Engine.Epoch);
     }
 
-    private async Task Post(GameAction action, string url, byte[] body)
+    /// <summary>A reply or error that comes after the engine's Reset (a fresh start) is dropped.</summary>
+    private async Task Post(GameAction action, string url, byte[] body, int epoch)
     {
         byte[] reply;
         try
@@ -183,7 +184,7 @@ public class Net
             {
                 if (!response.IsSuccessStatusCode)
                 {
-                    Error(eNetError.eBadReply, action, "HTTP " + (int)response.StatusCode + " " + response.ReasonPhrase);
+                    Error(eNetError.eBadReply, action, epoch, "HTTP " + (int)response.StatusCode + " " + response.ReasonPhrase);
                     return;
                 }
                 reply = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
@@ -191,12 +192,12 @@ public class Net
         }
         catch (TaskCanceledException)
         {
-            Error(eNetError.eTimeOut, action, "No reply from " + url + " in " + TIME_OUT_SECONDS + " s");
+            Error(eNetError.eTimeOut, action, epoch, "No reply from " + url + " in " + TIME_OUT_SECONDS + " s");
             return;
         }
         catch (Exception e)
         {
-            Error(eNetError.eConnectFailed, action, e.Message);
+            Error(eNetError.eConnectFailed, action, epoch, e.Message);
             return;
         }
 
@@ -213,12 +214,12 @@ public class Net
                 return;
             }
             action.HandleMessage(action.GetResponseData());
-        });
+        }, epoch);
     }
 
-    private void Error(eNetError type, GameAction action, string msg)
+    private void Error(eNetError type, GameAction action, int epoch, string msg)
     {
-        UnityEngine.Engine.Post(delegate () { ReportError(type, action.ActionId, msg); });
+        UnityEngine.Engine.Post(delegate () { ReportError(type, action.ActionId, msg); }, epoch);
     }
 
     private void ReportError(eNetError type, int actionId, string msg)

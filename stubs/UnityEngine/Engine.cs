@@ -52,6 +52,9 @@ namespace UnityEngine
 
         /// <summary>Runs an action on the main thread at the start of the next frame (thread safe).</summary>
         public static void Post(Action action) { sMainThread.Enqueue(action); }
+        /// <summary>Counts the fresh starts (Reset); work begun under an older count is not posted.</summary>
+        public static int Epoch { get; private set; }
+        public static void Post(Action action, int epoch) { if (epoch == Epoch) sMainThread.Enqueue(action); }
 
         /// <summary>Runs frames until Application.Quit or until maxFrames have run (0: no limit), pacing them in
         /// real time when realTime is set. Returns the number of frames run.</summary>
@@ -126,6 +129,7 @@ namespace UnityEngine
             sDestroyQueue.Clear();
             sSceneLoads.Clear();
             sAssets.Clear();
+            Epoch++;
             while (sMainThread.TryDequeue(out _)) { }
             Time.time = Time.unscaledTime = Time.timeSinceLevelLoad = 0f;
             Time.timeScale = 1f;
