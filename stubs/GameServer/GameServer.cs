@@ -21,7 +21,7 @@
 //   a battle 5 power; a win 100 gold (200 with IsDoubleReward) and 40 + 10 x (level % 100) chariot exp (the scene's Exp); chariot
 //   level L needs 100 x 2^(L-1) exp; gun level-up 100 gold x the new level; skill level-up 200 gold x
 //   (new level - 1); skill slot 2, 3, 4: 500 gold, 50 diamonds, 100 diamonds; 30 power for 10 + 5 x the
-//   purchases before diamonds; buy-and-use item 1 or 2: 100 or 150 gold; the first ad view 10 diamonds.
+//   purchases before diamonds; buy-and-use item 1 or 2 (shop entries 3 and 4): 100 or 150 gold; the first ad view 10 diamonds.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -77,8 +77,8 @@ sealed class GameServer
     // Skill slot count after an unlock -> money type and price.
     static readonly int[] sSlotMoneyType = { 0, 0, 1, 2, 2 };
     static readonly int[] sSlotPrice = { 0, 0, 500, 50, 100 };
-    // Combat item -> gold price of buy-and-use.
-    static readonly Dictionary<int, int> sItemPrices = new Dictionary<int, int> { { 1, 100 }, { 2, 150 } };
+    // Shop entry of a combat item (ShopMetaData ID, which Message_BuyUseItem sends) -> gold price of buy-and-use.
+    static readonly Dictionary<int, int> sItemPrices = new Dictionary<int, int> { { 3, 100 }, { 4, 150 } };
     // Gift code -> goods it gives; each code once per player.
     static readonly Dictionary<string, Dictionary<int, int>> sGiftCodes = new Dictionary<string, Dictionary<int, int>>
     {
