@@ -32,6 +32,7 @@ public class BattleTests : GameTest
     {
         SceneManager.sceneLoaded -= BuildBattleScene;
         mServer?.Dispose();
+        PlayerDataManager.Instance.mUserID = null;
         base.Dispose();
     }
 

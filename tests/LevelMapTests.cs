@@ -9,6 +9,12 @@ using Xunit;
 /// </summary>
 public class LevelMapTests : GameTest
 {
+    public override void Dispose()
+    {
+        PlayerDataManager.Instance.mUserID = null;
+        base.Dispose();
+    }
+
     [Fact]
     public void ALevelOpensOnTheChariotLevelTheChaptersStarsAndTheLevelBefore()
     {
