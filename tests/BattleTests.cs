@@ -55,13 +55,14 @@ public class BattleTests : GameTest
     /// when the game loads it.</summary>
     static void PrepareBattle()
     {
-        // Monster models: an animator and the binding nodes (ICreature.PrepareBindingNodeData).
+        // Monster models: an animator, a skinned body and the binding nodes (ICreature.PrepareBindingNodeData).
         Engine.AddResource(R.getResourcePath(R.Animator), new RuntimeAnimatorController());
         Engine.AddResource(R.getResourcePath(R.Model.Default.Attack), new AnimationClip { length = 0.5f });
         foreach (MonsterAppearance a in MonsterAppearanceManager.Instance.MetaDataMap.Values)
         {
             var model = new GameObject(a.mModel);
             model.AddComponent<Animator>();
+            Child(model, "body").AddComponent<SkinnedMeshRenderer>();
             foreach (string node in new[] { "BD_touding", "BD_tou", "BD_xiong", "BD_duanzhi" }) Child(model, node);
             Engine.AddResource(a.mModel, model);
         }
@@ -91,6 +92,8 @@ public class BattleTests : GameTest
         Prefab<UIBloodPanel>(R.getResourcePath(R.UI.MainUI.UIBloodPanel_x));
         UIBattleResult result = Prefab<UIBattleResult>(UIBattleResult.PATH);
         result.mEffectList = Enumerable.Range(0, 3).Select(i => Child(result.gameObject, "star" + i)).ToList();
+        result.mWin.gameObject.SetActive(false);
+        result.mFail.gameObject.SetActive(false);
         UIBattleScene ui = Prefab<UIBattleScene>(UIBattleScene.UIPATH);
         UnityEngine.Object.DestroyImmediate(ui.mBattleResult.gameObject);
         ui.mHurtNumLab.gameObject.AddComponent<TweenAlpha>();
@@ -227,8 +230,7 @@ public class BattleTests : GameTest
         RunUntil(() => AppContext.IsGameWin);
 
         // The result window wrote the server's reply into the player data; a fresh login agrees.
-        UIBattleResult window = UnityEngine.Object.FindObjectOfType<UIBattleResult>();
-        Assert.NotNull(window);
+        Assert.True(UnityEngine.Object.FindObjectOfType<UIBattleResult>().mWin.gameObject.activeSelf);
         int stars = data.GetChapterInfo(LEVEL).mStarCount;
         int gold = data.mGold, exp = data.mChariotExp, level = data.mChariotLevel, vitality = data.mVitality;
         Assert.InRange(stars, 1, 3);
@@ -289,7 +291,7 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void AMonsterAtTheFrontDoorHurtsThePlayerUnlessPausedAndLetsGoWhenItDies()
+    public void AMonsterAtTheFrontDoorHurtsThePlayerUnlessPausedLetsGoWhenItDiesAndCanFellIt()
     {
         LogIn();
         EnterBattle(LEVEL);
@@ -321,6 +323,14 @@ public class BattleTests : GameTest
         int id = attackers[0].InstanceID;
         attackers[0].OnSuicide();
         Assert.DoesNotContain(id, door.mLockedMonsterID);
+
+        // One blow from falling, the chariot is lost and the battle ends on the fail window.
+        player.HP = hit;
+        RunUntil(() => player.Dead, 10f);
+        RunUntil(() => UnityEngine.Object.FindObjectOfType<UIBattleResult>() != null);
+        UIBattleResult window = UnityEngine.Object.FindObjectOfType<UIBattleResult>();
+        Assert.True(window.mFail.gameObject.activeSelf);
+        Assert.False(window.mWin.gameObject.activeSelf);
     }
 
     [Fact]
@@ -449,5 +459,51 @@ public class BattleTests : GameTest
         panel = GameObjectHelper.Create<UIDailyPanel>(R.UI.MainUI.UIDailyPanel);
         panel.Init();
         Assert.All(panel.mItemGrid.GetComponentsInChildren<UIDailyItem>(), i => Assert.True(i.mIsLock));
+    }
+
+    [Fact]
+    public void CreatureBakerMergesAKindsMonstersIntoOneMeshAndParksTheHiddenOnes()
+    {
+        LogIn();
+        EnterBattle(LEVEL);
+        RunUntil(() => Monsters().Count >= 2, 20f);
+        List<Monster> monsters = Monsters().Take(2).ToList();
+        int kind = monsters[0].mCreatureMetaData.mID;
+
+        // One baker node a monster kind under the pool.
+        MonsterPool pool = new GameObject("MonsterPool").AddComponent<MonsterPool>();
+        CreatureBaker baker = CreatureBaker.GetCreatureBaker(MonsterPool.Instance, kind);
+        Assert.Same(baker, CreatureBaker.GetCreatureBaker(pool, kind));
+        Assert.Same(pool.transform, baker.transform.parent);
+
+        // Baked, the monsters' own renderers give way to one skinned renderer with the atlas material;
+        // they keep animating off screen.
+        foreach (Monster m in monsters) baker.AddMonster(m.gameObject);
+        baker.Bake();
+        MB3_MeshBaker meshBaker = baker.GetComponent<MB3_MeshBaker>();
+        Renderer combined = Assert.IsType<SkinnedMeshRenderer>(meshBaker.meshCombiner.targetRenderer);
+        Assert.True(combined.enabled);
+        Assert.Same(baker.GetComponent<MB3_TextureBaker>().resultMaterial, combined.sharedMaterial);
+        Assert.All(monsters, m => Assert.False(m.GetComponentInChildren<Renderer>().enabled));
+        Assert.All(monsters, m => Assert.Equal(AnimatorCullingMode.AlwaysAnimate, m.GetComponent<Animator>().cullingMode));
+
+        // The combined mesh goes under the pool and follows the main camera (CreatureBakerManager).
+        Engine.Step();
+        Transform result = combined.transform.parent;
+        Assert.Same(pool.transform, result.parent);
+        Assert.Equal(Camera.main.transform.position, result.position);
+
+        // A monster that is hidden is parked where pooled models wait; a shown one is handed out.
+        monsters[1].gameObject.SetActive(false);
+        Engine.Step();
+        Assert.Equal(CreatureModelPool.PosRestSpace, monsters[1].transform.position);
+        Monster popped = baker.PopMonster();
+        Assert.Same(monsters[0], popped);
+        Assert.Null(popped.transform.parent);
+
+        // Cleared, the combined object is gone.
+        baker.ClearBaker();
+        Engine.Step();
+        Assert.True(result == null);
     }
 }
