@@ -25,8 +25,8 @@
 //   level L needs 100 x 2^(L-1) exp; gun level-up 100 gold x the new level; skill level-up 200 gold x
 //   (new level - 1); skill slot 2, 3, 4: 500 gold, 50 diamonds, 100 diamonds; 30 power for 10 + 5 x the
 //   purchases before diamonds; power comes back 1 each 300 s up to 30 (PhysicalMetaData; the interval runs
-//   while power is below 30, PassSecond is the seconds into it); buy-and-use item 1 or 2: 100 or 150 gold;
-//   the first ad view 10 diamonds; shop goods at the row's PriceCN in its MoneyType for BaseNumber of its
+//   while power is below 30, PassSecond is the seconds into it); buy-and-use item 1 or 2 (shop entries 3
+//   and 4): 100 or 150 gold; the first ad view 10 diamonds; shop goods at the row's PriceCN in its MoneyType for BaseNumber of its
 //   ItemID. A gun level past 3, a skill level past 3, a gun on another marine's hand, or a gun or marine
 //   bought twice is refused.
 using System;
@@ -102,8 +102,8 @@ sealed class GameServer
     // Skill slot count after an unlock -> money type and price.
     static readonly int[] sSlotMoneyType = { 0, 0, 1, 2, 2 };
     static readonly int[] sSlotPrice = { 0, 0, 500, 50, 100 };
-    // Combat item -> gold price of buy-and-use.
-    static readonly Dictionary<int, int> sItemPrices = new Dictionary<int, int> { { 1, 100 }, { 2, 150 } };
+    // Shop entry of a combat item (ShopMetaData ID, which Message_BuyUseItem sends) -> gold price of buy-and-use.
+    static readonly Dictionary<int, int> sItemPrices = new Dictionary<int, int> { { 3, 100 }, { 4, 150 } };
     // Gift code -> goods it gives; each code once per player.
     static readonly Dictionary<string, Dictionary<int, int>> sGiftCodes = new Dictionary<string, Dictionary<int, int>>
     {
