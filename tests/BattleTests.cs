@@ -162,21 +162,16 @@ public class BattleTests : GameTest
 
     #endregion
 
-    /// <summary>Registers and logs in a new player on the local game server, as UIStartPanel does; the
+    /// <summary>Starts the game and the local game server, then registers and logs in a new player; the
     /// newbie guide is taken as done.</summary>
-    void LogIn()
+    void StartAndLogIn()
     {
         StartGame();
         AudioManager.Create();   // as InitApp.Start does; StartGame goes straight to CreateGameApp
         PrepareBattle();
         mServer = new LocalGameServer();
-        Prefab<UIMessageWindow>(UIRootManager.UIPATH);
-        PlayerDataManager.Instance.mUserID = null;
         PlayerDataManager.Instance.mPlayerData.mNewbieGuideID = -2;
-        new GameObject().AddComponent<GlobalUIManager>();
-        Engine.Step();
-        new GameObject().AddComponent<UIStartPanel>().Regist();
-        RunUntil(() => !string.IsNullOrEmpty(PlayerDataManager.Instance.mUserID));
+        LogIn();
     }
 
     /// <summary>Asks the server to enter the level, as SmallLevelDetail does, and runs the battle scene
@@ -218,7 +213,7 @@ public class BattleTests : GameTest
     [Fact]
     public void AWonBattleReportsItsResultToTheServerAndThePlayerData()
     {
-        LogIn();
+        StartAndLogIn();
         PlayerData data = PlayerDataManager.Instance.mPlayerData;
         int power = data.mVitality;
         EnterBattle(LEVEL);
@@ -293,7 +288,7 @@ public class BattleTests : GameTest
     [Fact]
     public void AMonsterAtTheFrontDoorHurtsThePlayerUnlessPausedLetsGoWhenItDiesAndCanFellIt()
     {
-        LogIn();
+        StartAndLogIn();
         EnterBattle(LEVEL);
         Player player = Player.GetPlayer;
         RunUntil(() => player.HP < player.MaxHP, 30f);
@@ -336,7 +331,7 @@ public class BattleTests : GameTest
     [Fact]
     public void TheMarineThatPlayerSkillFactoryMakesShootsTheNearestMonster()
     {
-        LogIn();
+        StartAndLogIn();
         EnterBattle(LEVEL);
         var marine = Assert.IsType<PlayerSkill_Marine>(Assert.Single(Player.GetPlayer.mMarineList));
 
@@ -363,7 +358,7 @@ public class BattleTests : GameTest
     [Fact]
     public void AnItemIsUsedFromStockThenBoughtThroughTheServer()
     {
-        LogIn();
+        StartAndLogIn();
         EnterBattle(LEVEL);
         PlayerData data = PlayerDataManager.Instance.mPlayerData;
         UIBattleScene ui = BattleScene.Instance.UIBattleScene;
@@ -433,7 +428,7 @@ public class BattleTests : GameTest
     [Fact]
     public void ADailyBattleUsesTheDaysTryAndGivesItsReward()
     {
-        LogIn();
+        StartAndLogIn();
         Prefab<UIDailyPanel>(R.getResourcePath(R.UI.MainUI.UIDailyPanel));
         Prefab<UIDailyResultPanel>(R.getResourcePath(R.UI.MainUI.UIDailyResultPanel));
         PlayerData data = PlayerDataManager.Instance.mPlayerData;
@@ -464,7 +459,7 @@ public class BattleTests : GameTest
     [Fact]
     public void CreatureBakerMergesAKindsMonstersIntoOneMeshAndParksTheHiddenOnes()
     {
-        LogIn();
+        StartAndLogIn();
         EnterBattle(LEVEL);
         RunUntil(() => Monsters().Count >= 2, 20f);
         List<Monster> monsters = Monsters().Take(2).ToList();

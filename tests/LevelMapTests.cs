@@ -61,14 +61,8 @@ public class LevelMapTests : GameTest
         StartGame();
         using (new LocalGameServer())
         {
-            Prefab<UIMessageWindow>(UIRootManager.UIPATH);
-            PlayerDataManager.Instance.mUserID = null;
             PlayerDataManager.Instance.mPlayerData.mNewbieGuideID = -2;
-            new GameObject().AddComponent<GlobalUIManager>();
-            Engine.Step();
-            new GameObject().AddComponent<UIStartPanel>().Regist();
-            RunUntil(() => !string.IsNullOrEmpty(PlayerDataManager.Instance.mUserID));
-            PlayerData data = PlayerDataManager.Instance.mPlayerData;
+            PlayerData data = LogIn();
             List<SceneMetaData> chapter1 = ChapterMetaDataManager.Instance.GetSmallLevelById(1);
             data.ChangeChapterInfo(chapter1[0].mID, 2);
             AppContext.PendingOpenChapterID = -1;

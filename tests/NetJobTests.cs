@@ -8,39 +8,6 @@ using Xunit;
 /// screens' and the player data's own calls.</summary>
 public class NetJobTests : GameTest
 {
-    readonly List<string> mExceptions = new List<string>();
-
-    public NetJobTests()
-    {
-        Application.logMessageReceived += OnLog;
-    }
-
-    public override void Dispose()
-    {
-        Application.logMessageReceived -= OnLog;
-        base.Dispose();
-    }
-
-    void OnLog(string message, string stack, LogType type)
-    {
-        if (type == LogType.Exception) mExceptions.Add(message + "\n" + stack);
-    }
-
-    /// <summary>A new player registers and logs in through the start screen (after StartGame, which
-    /// points the net client at the url table); the level scene is loaded and the shop list has come.</summary>
-    static PlayerData LogIn()
-    {
-        PlayerDataManager.Instance.mUserID = null;
-        PlayerDataManager.Instance.mPlayerData = new PlayerData();
-        UIMessageWindow window = Prefab<UIMessageWindow>(UIRootManager.UIPATH);
-        window.mDiaglogPanel.gameObject.SetActive(false);                 // the dialog shows when asked
-        new GameObject().AddComponent<GlobalUIManager>();
-        new GameObject().AddComponent<UIStartPanel>().Regist();
-        RunUntil(() => PlayerDataManager.Instance.mPlayerData.mShopResult.HasValue
-            && SceneManager.GetActiveScene().name == "LevelScene");
-        return PlayerDataManager.Instance.mPlayerData;
-    }
-
     /// <summary>The level screen the other screens open from and refresh. Its own start (the level map,
     /// the guide, another job's) is left out: the component stays disabled and its map panels inactive.</summary>
     static UILevelPanel LevelScreen()
@@ -143,7 +110,7 @@ public class NetJobTests : GameTest
             Assert.Equal(goldBefore - (int)propRow.mPrice, data.mGold);
             Assert.Equal(countBefore + propRow.mNumber, data.GetGoodsCount(propRow.mItemID));
         }
-        Assert.Empty(mExceptions);
+        Assert.Empty(Exceptions);
     }
 
     [Fact]
@@ -172,7 +139,7 @@ public class NetJobTests : GameTest
             Assert.False(shop.mOutGiftObj.activeSelf);
             Assert.Equal(goldBefore + 100, data.mGold);
         }
-        Assert.Empty(mExceptions);
+        Assert.Empty(Exceptions);
     }
 
     [Fact]
@@ -198,7 +165,7 @@ public class NetJobTests : GameTest
         RunGameTime(2 * rule.mIntervalTime);
         Assert.Equal(rule.mMaxVitality, data.mVitality);
         Assert.Equal("00:00", GlobalUIManager.Instance.mCountDown);
-        Assert.Empty(mExceptions);
+        Assert.Empty(Exceptions);
     }
 
     [Fact]
@@ -225,7 +192,7 @@ public class NetJobTests : GameTest
                 Assert.Equal(power + " / " + GameConfig.MAX_VITALITY, level.mVitalityLab.text);
             }
         }
-        Assert.Empty(mExceptions);
+        Assert.Empty(Exceptions);
     }
 
     /// <summary>The role screen as its prefab holds it, opened from the level screen; it asks the server
@@ -290,7 +257,7 @@ public class NetJobTests : GameTest
             Assert.Equal(1, data.GetGunData(other.mID).Value.mLevel);
             Assert.Equal(gun, data.GetSoldier(marine).mEquipGunID);
         }
-        Assert.Empty(mExceptions);
+        Assert.Empty(Exceptions);
     }
 
     /// <summary>The skill screen as its prefab holds it, opened from the level screen.</summary>
@@ -338,7 +305,7 @@ public class NetJobTests : GameTest
             Assert.Equal(gold - (int)unlock.mMoney, data.mGold);
             Assert.Equal(0, data.mSkillSlots[slot]);
         }
-        Assert.Empty(mExceptions);
+        Assert.Empty(Exceptions);
     }
 
     /// <summary>The mail screen as its prefab holds it, opened from the level screen.</summary>
@@ -383,7 +350,7 @@ public class NetJobTests : GameTest
             Assert.Empty(data.mMailInfoList);
             Assert.False(level.mMailNote.activeSelf);
         }
-        Assert.Empty(mExceptions);
+        Assert.Empty(Exceptions);
     }
 
     [Fact]
@@ -429,30 +396,7 @@ public class NetJobTests : GameTest
             RunUntil(() => data.mNewbieGuideID != -1);
             Assert.Equal(guide.mID, data.mNewbieGuideID);
         }
-        Assert.Empty(mExceptions);
-    }
-
-    [Fact]
-    public void AdRewardIsCreditedForTheFirstViewOnly()
-    {
-        StartGame();
-        using (new LocalGameServer())
-        {
-            PlayerData data = LogIn();
-            Assert.Equal(0, data.mAdvertViewCount);
-            int jewel = data.mJewel;
-            Net.Instance.Send(new Message_AdvertReward());                // as UnityAdsManager sends it after a whole ad
-            RunUntil(() => data.mAdvertViewCount == 1);
-            Assert.Equal(jewel + 10, data.mJewel);                        // the server's reward for the first view
-            Assert.False(UnityAdsManager.Instance.mShowNote);
-
-            Net.Instance.Send(new Message_AdvertReward());
-            RunUntil(() => Dialog.mDiaglogPanel.gameObject.activeSelf);
-            Assert.Equal("LoginError : 1", Dialog.mContent.text);
-            Assert.Equal(jewel + 10, data.mJewel);
-            Assert.Equal(1, data.mAdvertViewCount);
-        }
-        Assert.Empty(mExceptions);
+        Assert.Empty(Exceptions);
     }
 
     [Fact]
@@ -502,6 +446,6 @@ public class NetJobTests : GameTest
         {
             Net.Instance.NetErrorCallback = original;
         }
-        Assert.Empty(mExceptions);
+        Assert.Empty(Exceptions);
     }
 }

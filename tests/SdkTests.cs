@@ -8,24 +8,6 @@ using Xunit;
 
 public class SdkTests : GameTest
 {
-    readonly List<string> mLog = new List<string>();
-
-    public SdkTests()
-    {
-        Application.logMessageReceived += Record;
-    }
-
-    public override void Dispose()
-    {
-        Application.logMessageReceived -= Record;
-        base.Dispose();
-    }
-
-    void Record(string condition, string stackTrace, LogType type)
-    {
-        mLog.Add(type == LogType.Exception ? "Exception: " + condition : condition);
-    }
-
     /// <summary>Runs frames for half a second (a reply from the local server takes milliseconds); true if
     /// the condition came about.</summary>
     static bool Quiet(System.Func<bool> condition)
@@ -41,25 +23,13 @@ public class SdkTests : GameTest
         window.mWaitPanel.SetActive(false);
     }
 
-    /// <summary>A new player registered on the game started from InitApp (which starts the SDKs); the
-    /// server is started after the game, whose start points the net client at the url table.</summary>
-    static void Register()
-    {
-        PlayerDataManager.Instance.mUserID = string.Empty;
-        PlayerDataManager.Instance.mPlayerData.mShopResult = null;
-        MessageWindow();
-        new GameObject().AddComponent<GlobalUIManager>();
-        new GameObject().AddComponent<UIStartPanel>().Regist();
-        RunUntil(() => PlayerDataManager.Instance.mPlayerData.mShopResult.HasValue);
-    }
-
     [Fact]
     public void JewelsAreCreditedOnlyForAPaidStorePurchase()
     {
         InitAppStart.Run();
         using (new LocalGameServer())
         {
-            Register();
+            LogIn();
             UIShopPanel prefab = Prefab<UIShopPanel>("UI/MainUI/UIShopWindow");
             prefab.gameObject.AddComponent<UIPanel>();
             prefab.gameObject.AddComponent<UIScrollView>();
@@ -95,7 +65,7 @@ public class SdkTests : GameTest
         InitAppStart.Run();
         using (new LocalGameServer())
         {
-            Register();
+            LogIn();
             PlayerData data = PlayerDataManager.Instance.mPlayerData;
             int before = data.mJewel;
 

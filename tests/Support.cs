@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -12,15 +13,47 @@ using Xunit;
 /// <summary>Each test starts the player afresh: no objects, time at zero, its own persistent data folder.</summary>
 public abstract class GameTest : IDisposable
 {
+    /// <summary>What the game logged during the test; an exception the frame loop caught starts "Exception: ".</summary>
+    protected readonly List<string> mLog = new List<string>();
+
     protected GameTest()
     {
         Engine.Reset();
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        Application.logMessageReceived += Record;
     }
 
     public virtual void Dispose()
     {
+        Application.logMessageReceived -= Record;
         Engine.Reset();
+    }
+
+    void Record(string condition, string stackTrace, LogType type)
+    {
+        mLog.Add(type == LogType.Exception ? "Exception: " + condition + "\n" + stackTrace : condition);
+    }
+
+    protected IEnumerable<string> Exceptions
+    {
+        get { return mLog.FindAll(l => l.StartsWith("Exception: ")); }
+    }
+
+    /// <summary>A new player registers and logs in through the start screen on the running game server,
+    /// with the message window and GlobalUIManager there as the level scene has them; waits until the
+    /// login is handled and the shop list it asks for has come.</summary>
+    protected static PlayerData LogIn()
+    {
+        PlayerDataManager.Instance.mUserID = null;
+        PlayerDataManager.Instance.mPlayerData.mShopResult = null;
+        UIMessageWindow window = Prefab<UIMessageWindow>(UIRootManager.UIPATH);
+        window.mDiaglogPanel.gameObject.SetActive(false);
+        window.mWaitPanel.SetActive(false);
+        new GameObject().AddComponent<GlobalUIManager>();
+        new GameObject().AddComponent<UIStartPanel>().Regist();
+        RunUntil(() => !string.IsNullOrEmpty(PlayerDataManager.Instance.mUserID)
+            && PlayerDataManager.Instance.mPlayerData.mShopResult.HasValue);
+        return PlayerDataManager.Instance.mPlayerData;
     }
 
     /// <summary>Runs frames until the condition holds; fails the test when it doesn't within the time.</summary>
