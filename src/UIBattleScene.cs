@@ -670,7 +670,8 @@ public class UIBattleScene : UIManager
                           : skillData.mCoolDown + skillData.mSkillDuration;
         mCurrentPropItem.StartCD(fTime);
         // 在已有物品数量删减1
-        PlayerDataManager.Instance.mPlayerData.AddGoodsNum(mCurrentPropItem.mMetaData.mItemID, -1);
+        if (PlayerDataManager.Instance.mPlayerData.GetGoodsCount(mCurrentPropItem.mMetaData.mItemID) > 0)   // one bought and used at once was never in stock
+            PlayerDataManager.Instance.mPlayerData.AddGoodsNum(mCurrentPropItem.mMetaData.mItemID, -1);
 
     }
 

@@ -19,15 +19,6 @@ public class BattleTests : GameTest
 
     LocalGameServer mServer;
 
-    /// <summary>CoroutineManager makes its host object once, when the class is first used; a test's
-    /// Engine.Reset destroys it while the class stays loaded, so each test has it made again (its Init).</summary>
-    public BattleTests()
-    {
-        const System.Reflection.BindingFlags Static = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
-        var host = (UnityEngine.Object)typeof(CoroutineManager).GetField("_CoroutineManagerMonoBehaviour", Static).GetValue(null);
-        if (host == null) typeof(CoroutineManager).GetMethod("Init", Static).Invoke(null, null);
-    }
-
     public override void Dispose()
     {
         SceneManager.sceneLoaded -= BuildBattleScene;
@@ -85,6 +76,7 @@ public class BattleTests : GameTest
         Art(SceneMetaDataManager.Instance.MetaDataMap.Values.SelectMany(s => s.mBackground.Concat(s.mScenery).Concat(s.mProspect).Append(s.mGround)));
         Art(SkillAppearanceDataManager.Instance.MetaDataMap.Values.SelectMany(l => l.Values).SelectMany(s => new[] { s.mSkillAnimation_1, s.mSkillAnimation_2, s.mSkillAnimation_3 }));
         Art(GameConfig.DEATH_EFFECT_LIST);
+        Art(SkillConfigDataManager.Instance.MetaDataMap.Values.SelectMany(l => l.Values).Select(s => s.mDeadEffect));
         Art(new[] { "Scenes/Slider", "Effect/shadow" });
 
         // Screens.
@@ -182,6 +174,15 @@ public class BattleTests : GameTest
         AppContext.IsUseLocalGameData = false;
         GlobalUIManager.Instance.C2S_EnterGame(eEnterGameType.Normal);
         RunUntil(() => BattleScene.IsGameStart);
+        MakeCoroutineHost();
+    }
+
+    /// <summary>CoroutineManager makes its host object when the class is first used, in the game at a
+    /// battle's first hit; a test's Engine.Reset destroys it while the class stays loaded, so each
+    /// battle has it made again (its Init).</summary>
+    static void MakeCoroutineHost()
+    {
+        typeof(CoroutineManager).GetMethod("Init", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null);
     }
 
     /// <summary>Runs the frames of the given game time.</summary>
@@ -215,7 +216,7 @@ public class BattleTests : GameTest
     {
         StartAndLogIn();
         PlayerData data = PlayerDataManager.Instance.mPlayerData;
-        int power = data.mVitality;
+        int power = data.mVitality, gold0 = data.mGold;
         EnterBattle(LEVEL);
         Assert.Equal("BattleScene", Application.loadedLevelName);
 
@@ -230,6 +231,8 @@ public class BattleTests : GameTest
         int gold = data.mGold, exp = data.mChariotExp, level = data.mChariotLevel, vitality = data.mVitality;
         Assert.InRange(stars, 1, 3);
         Assert.Equal(power - SceneMetaDataManager.Instance.GetMetaData(LEVEL).mCostEnergy, vitality);
+        // The win pays the level's loot, as its level detail shows it.
+        Assert.Equal(gold0 + LoottableMetaDataManager.Instance.GetMetaData(SceneMetaDataManager.Instance.GetMetaData(LEVEL).mAwardID).mEntityNum, gold);
         PlayerDataManager.Instance.mUserID = null;
         UIStartPanel.Login(UIStartPanel.Passport, UIStartPanel.Password, Define.RETAILID);
         RunUntil(() => !string.IsNullOrEmpty(PlayerDataManager.Instance.mUserID));
@@ -382,6 +385,7 @@ public class BattleTests : GameTest
         UIMessageWindow.Instance.OnSureBtnClick();
         Assert.False(BattleScene.IsPause);
         RunUntil(() => data.mGold == gold - item.mMetaData.mPrice);
+        Assert.Equal(0, data.GetGoodsCount(itemID));
 
         // Without the money for it, nothing is bought and the shop is offered instead.
         data.mGold = 0;
@@ -391,6 +395,51 @@ public class BattleTests : GameTest
         Assert.False(BattleScene.IsPause);
         Run(1f);
         Assert.Equal(0, data.mGold);
+    }
+
+    /// <summary>Keeps the monster under what the skill drops until it has landed.</summary>
+    static void StandUnder(Monster monster, IPlayerSkill skill)
+    {
+        RunUntil(() => skill.transform.childCount > 0);
+        Transform drop = skill.transform.GetChild(0);
+        RunUntil(() =>
+        {
+            if (drop == null) return true;
+            monster.transform.localPosition = new Vector3(drop.localPosition.x, monster.transform.localPosition.y, 0);
+            return false;
+        });
+    }
+
+    [Fact]
+    public void TheBombAsSkillAndAsItemHitsTheMonsterUnderItAndAKillLeavesTheField()
+    {
+        StartAndLogIn();
+        PlayerData data = PlayerDataManager.Instance.mPlayerData;
+        data.SetSoldierSlot(0, 0, false);   // no marine: only the skill and the item hurt
+        EnterBattle(LEVEL);
+        UIBattleScene ui = BattleScene.Instance.UIBattleScene;
+        RunUntil(() => Monsters().Count > 0);
+        Monster monster = Monsters()[0];
+        MakeCoroutineHost();   // after the monster, as at the game's first hit
+
+        // Skill 1, the bomb, falls and bursts on the monster under it.
+        ui.OnUseSkill(0);
+        RunUntil(() => UnityEngine.Object.FindObjectOfType<PlayerSkill_Bomb>() != null);
+        PlayerSkill_Bomb bomb = UnityEngine.Object.FindObjectOfType<PlayerSkill_Bomb>();
+        float damage = bomb.CalcSkillDamage(Player.GetPlayer, monster, SkillConfigDataManager.Instance.GetMetaData(data.GetSkillID(0), 1).mSkillHurt);
+        StandUnder(monster, bomb);
+        RunUntil(() => monster.HP < monster.MaxHP, 5f);
+        Assert.Equal(monster.MaxHP - damage, monster.HP);
+
+        // The same bomb as an item: when it kills the monster, the monster leaves the field and is counted.
+        monster.HP = 1;
+        int id = monster.InstanceID, killed = BattleScene.Instance.mKilledMonsterCount;
+        Engine.Run(Mathf.CeilToInt(3f / Engine.FrameTime), false);   // the first bomb's skill ends
+        ui.OnUseItem(ui.GetComponentInChildren<UIGoodsItem>());
+        RunUntil(() => UnityEngine.Object.FindObjectOfType<PlayerSkill_Bomb>() != null);
+        StandUnder(monster, UnityEngine.Object.FindObjectOfType<PlayerSkill_Bomb>());
+        RunUntil(() => !CreatureManager.Instance.CreatureMap.ContainsKey(id), 5f);
+        Assert.Equal(killed + 1, BattleScene.Instance.mKilledMonsterCount);
     }
 
     [Fact]
@@ -442,6 +491,7 @@ public class BattleTests : GameTest
         UIDailyItem today = panel.mItemGrid.GetComponentsInChildren<UIDailyItem>().Single(i => !i.mIsLock);
         panel.EnterGame(today);
         RunUntil(() => BattleScene.IsGameStart);
+        MakeCoroutineHost();
         Assert.Equal(data.GetCurrentDailyInfo().ScreenName, AppContext.PendingOpenSceneID);
 
         // Won, the battle reports through Message_DailyBattleResult; the result panel books the try and the reward.

@@ -21,7 +21,7 @@
 // Prices and rewards (the tables' SceneMetaData CostEnergy/Exp, ChariotMetaData Experience, GunsDetailMetaData
 // LevelCoin, SkillConfig cost, SkillDeblocking, PhysicalMetaData, CombatItemMetaData CostNumber, ShopMetaData
 // must agree):
-//   a battle 5 power; a win 100 gold (200 with IsDoubleReward) and 40 + 10 x (level % 100) chariot exp (the scene's Exp); chariot
+//   a battle 5 power; a win 80 + 20 x (level % 100) gold (the loot of the scene's AwardId, twice with IsDoubleReward) and 40 + 10 x (level % 100) chariot exp (the scene's Exp); chariot
 //   level L needs 100 x 2^(L-1) exp; gun level-up 100 gold x the new level; skill level-up 200 gold x
 //   (new level - 1); skill slot 2, 3, 4: 500 gold, 50 diamonds, 100 diamonds; 30 power for 10 + 5 x the
 //   purchases before diamonds; power comes back 1 each 300 s up to 30 (PhysicalMetaData; the interval runs
@@ -359,7 +359,7 @@ sealed class GameServer
         int gold = 0;
         if (stars > 0)
         {
-            gold = Int(request, "IsDoubleReward") != 0 ? 200 : 100;
+            gold = (80 + 20 * (level % 100)) * (Int(request, "IsDoubleReward") != 0 ? 2 : 1);
             mPlayer.mGold += gold;
             mPlayer.mStars[level] = Math.Max(stars, mPlayer.mStars.TryGetValue(level, out int old) ? old : 0);
             mPlayer.mTankExp += 40 + 10 * (level % 100);

@@ -110,7 +110,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour mb in scripts) if (mb.mStarted && Running(mb)) Call(mb, "Update", null);
             foreach (MonoBehaviour mb in scripts) RunInvokes(mb);
-            foreach (MonoBehaviour mb in scripts) RunCoroutines(mb);
+            RunCoroutines(scripts);
             foreach (MonoBehaviour mb in scripts) if (mb.mStarted && Running(mb)) Call(mb, "LateUpdate", null);
             foreach (MonoBehaviour mb in scripts) if (mb.mStarted && Running(mb)) Call(mb, "OnGUI", null);
 
@@ -249,6 +249,7 @@ namespace UnityEngine
             }
         }
 
+        static long sWaitOrder;
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) return null;
@@ -258,14 +259,22 @@ namespace UnityEngine
             c.Advance();
             return c;
         }
-        static void RunCoroutines(MonoBehaviour mb)
+        /// <summary>Resumes the coroutines of all objects whose waits are over: those on seconds in the order
+        /// their waits end, ties (and other waits) in the order the waits were started.</summary>
+        static void RunCoroutines(List<MonoBehaviour> scripts)
         {
-            if (mb.mCoroutines.Count == 0) return;
-            foreach (Coroutine c in mb.mCoroutines.ToArray())
+            var ready = new List<Coroutine>();
+            foreach (MonoBehaviour mb in scripts)
+                foreach (Coroutine c in mb.mCoroutines.ToArray())
+                {
+                    if (c.mStopped || c.mDone || mb.mDestroyed) mb.mCoroutines.Remove(c);
+                    else if (c.Ready()) ready.Add(c);
+                }
+            foreach (Coroutine c in ready.OrderBy(c => c.mWait is WaitForSeconds ws ? ws.mUntil : float.MinValue).ThenBy(c => c.mWaitOrder))
             {
-                if (c.mStopped || c.mDone || mb.mDestroyed) { mb.mCoroutines.Remove(c); continue; }
-                if (c.Ready()) c.Advance();
-                if (c.mDone) mb.mCoroutines.Remove(c);
+                if (c.mStopped || c.mDone || c.mOwner.mDestroyed) continue;
+                c.Advance();
+                if (c.mDone) c.mOwner.mCoroutines.Remove(c);
             }
         }
         internal static void RunCoroutineStep(Coroutine c)
@@ -281,6 +290,7 @@ namespace UnityEngine
             if (w is WaitForSecondsRealtime wr) wr.mUntil = Time.realtimeSinceStartup + wr.mSeconds;
             c.mWait = w;
             c.mWaitFrame = Time.frameCount;
+            c.mWaitOrder = ++sWaitOrder;
         }
     }
 
@@ -291,6 +301,7 @@ namespace UnityEngine
         internal readonly IEnumerator mRoutine;
         internal object mWait;
         internal int mWaitFrame;
+        internal long mWaitOrder;
         internal bool mDone, mStopped;
         internal string mMethodName;
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { mOwner = owner; mRoutine = routine; }
