@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using UnityEngine;
+using Facebook.Unity;
 using Prime31;
 
 /// <summary>
@@ -61,6 +63,21 @@ public class SDKManager
                 }
                 VK.Login();
                 break;
+            case eSDKType.Facebook:
+                if (!PlatformManager.Instance.mLogin_FB)
+                {
+                    Debug.LogWarning("Facebook login is not on for this platform");
+                    return;
+                }
+                if (FB.IsInitialized)
+                {
+                    LoginFB();
+                }
+                else
+                {
+                    FB.Init(LoginFB);
+                }
+                break;
             default:
                 Debug.LogWarning("No login SDK for " + PlayerDataManager.Instance.mSDKLoginType);
                 break;
@@ -78,6 +95,30 @@ public class SDKManager
         {
             return;
         }
+        LoginSucceeded();
+    }
+
+    private void LoginFB()
+    {
+        FB.LogInWithReadPermissions(new List<string> { "public_profile" }, LoginHandle_FB);
+    }
+
+    /// <summary>
+    /// The Facebook answer: a login carries the player's access token; a cancelled or failed one none.
+    /// </summary>
+    private void LoginHandle_FB(ILoginResult result)
+    {
+        if (result.Cancelled || result.AccessToken == null)
+        {
+            Debug.Log("Facebook login: " + (result.Cancelled ? "cancelled" : result.Error));
+            return;
+        }
+        Debug.Log("Facebook login: " + result.AccessToken.UserId);
+        LoginSucceeded();
+    }
+
+    private void LoginSucceeded()
+    {
         VoidDelegate onSuccess = mOnLoginSuccess;
         mOnLoginSuccess = null;
         if (onSuccess != null)

@@ -116,6 +116,14 @@ public class DevToolTests : GameTest
             Input.Release(KeyCode.B);
             Assert.True(test.t.enabled);
             Assert.True(test.t.tweenFactor < 0.5f);
+
+            // The "DeleteData" button deletes the saved player data and says so.
+            LocalStorage.SaveData("player", new byte[] { 1 });
+            GUI.Press("DeleteData");
+            Engine.Step();
+            Assert.Null(LocalStorage.LoadData("player"));
+            Assert.Equal(0, PlayerPrefs.GetInt("player_Length", 0));
+            Assert.Equal("success Delete", delTools.mNotice.text);
         }
         finally
         {

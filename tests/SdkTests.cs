@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Facebook.Unity;
 using GoogleMobileAds.Api;
 using Prime31;
 using UnityEngine;
@@ -88,7 +89,7 @@ public class SdkTests : GameTest
     }
 
     [Fact]
-    public void VKLoginEntersTheGameOnlyWhenVKAnswersWithAnId()
+    public void VKAndFacebookLoginsEnterTheGameOnlyWhenAnsweredWithALogin()
     {
         InitAppStart.Run();
         using (new LocalGameServer())
@@ -106,6 +107,15 @@ public class SdkTests : GameTest
             listener.SendMessage("LoginHandle", string.Empty);
             Assert.False(Quiet(() => !string.IsNullOrEmpty(PlayerDataManager.Instance.mUserID)));
             listener.SendMessage("LoginHandle", "12345");
+            RunUntil(() => !string.IsNullOrEmpty(PlayerDataManager.Instance.mUserID));
+
+            // Facebook's sign-in answers the same way: cancelled enters nothing, a login enters the game again.
+            PlayerDataManager.Instance.mUserID = string.Empty;
+            start.EnterGame_FB();
+            Assert.True(FB.AnswerLogIn(null));
+            Assert.False(Quiet(() => !string.IsNullOrEmpty(PlayerDataManager.Instance.mUserID)));
+            start.EnterGame_FB();
+            Assert.True(FB.AnswerLogIn("67890"));
             RunUntil(() => !string.IsNullOrEmpty(PlayerDataManager.Instance.mUserID));
         }
     }

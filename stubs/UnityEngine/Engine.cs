@@ -113,6 +113,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in scripts) RunCoroutines(mb);
             foreach (MonoBehaviour mb in scripts) if (mb.mStarted && Running(mb)) Call(mb, "LateUpdate", null);
             foreach (MonoBehaviour mb in scripts) if (mb.mStarted && Running(mb)) Call(mb, "OnGUI", null);
+            GUI.sPressed = null;
 
             var due = sDestroyQueue.Where(p => p.Value <= Time.time).ToList();
             foreach (var p in due) { sDestroyQueue.Remove(p); p.Key.DestroyNow(); }
@@ -137,6 +138,7 @@ namespace UnityEngine
             QuitRequested = false;
             SceneManager.sActive = new Scene("");
             Input.Clear();
+            GUI.sPressed = null;
         }
 
         static List<MonoBehaviour> Live()

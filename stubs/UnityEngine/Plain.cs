@@ -330,20 +330,24 @@ namespace UnityEngine
         public GUIStyleState normal { get; set; } = new GUIStyleState();
     }
     public sealed class GUILayoutOption { internal GUILayoutOption() { } }
-    /// <summary>Immediate-mode GUI draws nothing here; buttons are never pressed.</summary>
+    /// <summary>Immediate-mode GUI draws nothing here. The host presses the buttons with a label by Press:
+    /// they answer true for the next OnGUI pass only, as a player's click would.</summary>
     public static class GUI
     {
+        internal static string sPressed;
+        public static void Press(string text) { sPressed = text; }
+
         public static Color color { get; set; } = Color.white;
         public static void Label(Rect position, string text) { }
         public static void Label(Rect position, string text, GUIStyle style) { }
-        public static bool Button(Rect position, string text) { return false; }
+        public static bool Button(Rect position, string text) { return text == sPressed; }
     }
     public static class GUILayout
     {
         public static GUILayoutOption Width(float w) { return new GUILayoutOption(); }
         public static GUILayoutOption Height(float h) { return new GUILayoutOption(); }
         public static void Label(string text, params GUILayoutOption[] options) { }
-        public static bool Button(string text, params GUILayoutOption[] options) { return false; }
+        public static bool Button(string text, params GUILayoutOption[] options) { return text == GUI.sPressed; }
         public static void BeginHorizontal(params GUILayoutOption[] options) { }
         public static void EndHorizontal() { }
         public static void BeginVertical(params GUILayoutOption[] options) { }
