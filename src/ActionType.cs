@@ -25,6 +25,7 @@ public enum ActionType
 	UpgradeGun					= 1404,		//枪械升级
     EquipGun                    = 1405,     //枪械装备
     Gift                        = 1406,     //礼包码
+    UpgradeEquip                = 1407,     //围墙大门升级
 	
 	MailList					= 1501,		//获取邮件列表
 	GetMailAttach				= 1502,		//领取邮件附件

@@ -62,6 +62,7 @@ public class Message_Login : GameAction
 		public List<ItemStruct>			mItemInfoList;
 		public List<MarineInfo>			mMarineInfoList;
 		public Dictionary<int, int>		mSkillInfoList;
+		public List<EquipInfo>			mEquipInfoList;
 		public DailyDataInfo			mDailyDataInfo;
 		public List<DailyConfig>		mDailyConfig;
 		public List<NoticeConfig>		mNoticeList;
@@ -185,6 +186,19 @@ public class Message_Login : GameAction
             int nSkillID = reader.getInt();
             _result.mSkillInfoList[nSkillID] = reader.getInt();
             reader.recordEnd();
+        }
+
+        // One record of equip type and level for the wall and the door.
+        Count = reader.getInt();
+        _result.mEquipInfoList = new List<EquipInfo>();
+        for (int iNum = 0; iNum < Count; iNum++)
+        {
+            EquipInfo _Information = new EquipInfo();
+            reader.recordBegin();
+            _Information.mType = (EquipMetaData.eEquipType)reader.getInt();
+            _Information.mLevel = reader.getInt();
+            reader.recordEnd();
+            _result.mEquipInfoList.Add(_Information);
         }
 
         _result.mDailyDataInfo = new DailyDataInfo();

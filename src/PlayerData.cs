@@ -183,6 +183,8 @@ public class PlayerData
             data.mEquipGunID = msg.mMarineInfoList[i].mEquipGunID;
             mSoldiers.Add(data);
         }
+        //equip
+        mEquipInfoList.AddRange(msg.mEquipInfoList);
         //skill
         mUnlockedSkillCount = msg.mSkillUnlockNum;
         // Slot 0 always gets the default skill and the other unlocked slots start empty (0). Slots
@@ -424,11 +426,7 @@ public class PlayerData
                 return false;
             }
         }
-        SoldierData data = new SoldierData()
-        {
-            mID = id
-        };
-        mSoldiers.Add(data);
+        AddNewSoldier(id);
         return true;
     }
 

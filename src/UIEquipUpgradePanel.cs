@@ -161,6 +161,10 @@ public class UIEquipUpgradePanel : UIBasePanel
 
     void SendUpgradeMessage()
     {
+        Message_EquipLevelUp message = new Message_EquipLevelUp();
+        message.mEquipType = mEquipType;
+        Net.Instance.Send(message);
+        UIMessage.ShowWaitPanel(3);
     }
 
     /// <summary>

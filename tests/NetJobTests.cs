@@ -260,6 +260,82 @@ public class NetJobTests : GameTest
         Assert.Empty(Exceptions);
     }
 
+    [Fact]
+    public void AMarineBoughtInTheShopHasHisDefaultGunToUpgrade()
+    {
+        StartGame();
+        using (new LocalGameServer())
+        {
+            PlayerData data = LogIn();
+            UILevelPanel level = LevelScreen();
+            UIShopPanel shop = OpenShop(level);
+            Prefab<UINewRolePanel>(UINewRolePanel.PATH2);
+            ShopMetaData row = ShopMetaDataManager.Instance.GetMetaData(5);   // a marine for diamonds
+            ShopItem(shop.mRoleGrid, row.mID).OnButtonClick();
+            Dialog.OnSureBtnClick();
+            RunUntil(() => data.CheckRoleLockByID(row.mItemID));
+            int gun = MarineMetaDataManager.Instance.GetMetaData(row.mItemID).mDefaultEquipGun;
+            Assert.Equal(gun, data.GetSoldier(row.mItemID).mEquipGunID);
+
+            // On the role screen his gun is upgraded for the next level's price.
+            UIRoleUpgradePanel screen = OpenRoleScreen(level);
+            screen.OnChecked(screen.mGrid.GetComponentsInChildren<UIRoleHeadItem>().Single(h => h.mData.mID == row.mItemID));
+            int gold = data.mGold;
+            screen.OnUpgrade();
+            RunUntil(() => data.GetGunData(gun).HasValue && data.GetGunData(gun).Value.mLevel == 2);
+            Assert.Equal("2", screen.mLevel.text);
+            Assert.Equal(gold - GunsDetailMetaDataManager.Instance.GetMetaData(gun, 2).mPrice, data.mGold);
+            Assert.Equal(data.mGold.ToString(), screen.mGold.text);
+        }
+        Assert.Empty(Exceptions);
+    }
+
+    [Fact]
+    public void WallIsUpgradedForTheTablesCostWhileTheGoldLastsAndTheServerKeepsIt()
+    {
+        StartGame();
+        using (new LocalGameServer())
+        {
+            PlayerData data = LogIn();
+            Prefab<UIEquipUpgradePanel>(UIEquipUpgradePanel.EQUIP_UPGRADE_PANEL_PATH);
+            LevelScreen().OpenEquipUpgradePanel();
+            UIEquipUpgradePanel screen = UIEquipUpgradePanel.Instance;
+            EquipInfo wall = data.GetEquipment(EquipMetaData.eEquipType.WALL);
+            Assert.Equal(1, wall.mLevel);
+            Assert.Equal(1, data.GetEquipment(EquipMetaData.eEquipType.DOOR).mLevel);
+
+            // A new player's 1000 gold pays levels 2 to 4 (200, 300, 400), each at the next level's cost.
+            int gold = data.mGold;
+            for (int lv = 2; lv <= 5; lv++)
+            {
+                EquipMetaData next = EquipMetaDataManager.Instance.GetMetaData(EquipMetaData.eEquipType.WALL, lv);
+                screen.OnWallUpGrade();
+                Assert.StartsWith("Upgrade for " + next.mCost + " ", Dialog.mContent.text);
+                Dialog.OnSureBtnClick();
+                if (lv == 5) break;                                     // past the 100 gold left
+                RunUntil(() => wall.mLevel == lv);
+                gold -= next.mCost;
+                Assert.Equal(gold, data.mGold);
+                Assert.Equal(gold.ToString(), screen.mMoney.text);
+            }
+
+            // Level 5 is past the gold left: the server refuses and the too-little-gold dialog shows.
+            RunUntil(() => Dialog.mDiaglogPanel.gameObject.activeSelf);
+            Assert.Equal(string.Format(LocalizationHelper.GetValue("DialogText02"), LocalizationHelper.GetValue("ID_Gold")), Dialog.mContent.text);
+            Assert.Equal(4, wall.mLevel);
+            Assert.Equal(gold, data.mGold);
+
+            // The next login brings the same.
+            data.mGold = -1;
+            UIStartPanel.Login(UIStartPanel.Passport, UIStartPanel.Password, Define.RETAILID);
+            RunUntil(() => data.mGold >= 0);
+            Assert.Equal(gold, data.mGold);
+            Assert.Equal(4, data.GetEquipment(EquipMetaData.eEquipType.WALL).mLevel);
+            Assert.Equal(1, data.GetEquipment(EquipMetaData.eEquipType.DOOR).mLevel);
+        }
+        Assert.Empty(Exceptions);
+    }
+
     /// <summary>The skill screen as its prefab holds it, opened from the level screen.</summary>
     static UISkillUpgradePanel OpenSkillScreen(UILevelPanel level)
     {
@@ -318,7 +394,7 @@ public class NetJobTests : GameTest
     }
 
     [Fact]
-    public void MailIsListedAndItsAttachmentTakenOnce()
+    public void MailsAreListedWithTemplateTextAndEachAttachmentTakenOnce()
     {
         StartGame();
         using (new LocalGameServer())
@@ -329,19 +405,27 @@ public class NetJobTests : GameTest
             RunUntil(() => data.mMailInfoList.Count > 0);
             Assert.True(level.mMailNote.activeSelf);
 
+            // The welcome mail has its own text and 100 gold; the second names a template (EmailMetaData
+            // row 3) for its text and brings 10 diamonds.
             UIMailPanel screen = OpenMailScreen(level);
-            UIMailItem mail = screen.mMailGrid.GetComponentsInChildren<UIMailItem>().Single();
-            MailData attached = Assert.Single(data.mMailInfoList);
-            Assert.Same(attached, mail.mData);
-            BaseItemData item = Assert.Single(attached.mItem);
+            Assert.Equal(data.mMailInfoList, screen.mMailGrid.GetComponentsInChildren<UIMailItem>().Select(m => m.mData));
+            MailMetaData template = MailMetaDataManager.Instance.GetMetaData(3);
+            Assert.Equal(new[] { "A gift to start with.", template.mContent }, data.mMailInfoList.Select(m => m.mContent));
+            Assert.Equal(template.mTitle, data.mMailInfoList[1].mTitle);
+            Assert.Equal(new[] { 81100301, 81100401 }, data.mMailInfoList.Select(m => Assert.Single(m.mItem).mID));
 
-            screen.OnClickEvent(mail);
-            int gold = data.mGold;
-            screen.C2S_GetReward();
-            RunUntil(() => data.mGold != gold);
-            Assert.Equal(81100301, item.mID);                             // gold
-            Assert.Equal(gold + item.mNum, data.mGold);
-            Assert.Empty(data.mMailInfoList);
+            int gold = data.mGold, jewel = data.mJewel;
+            foreach (MailData attached in data.mMailInfoList.ToArray())
+            {
+                screen.OnClickEvent(screen.mMailGrid.GetComponentsInChildren<UIMailItem>().Single(m => m.mData == attached));
+                Assert.Equal(attached.mContent, screen.mContent.text);
+                screen.C2S_GetReward();
+                RunUntil(() => !data.mMailInfoList.Contains(attached));
+                if (attached.mItem[0].mID == 81100301) gold += attached.mItem[0].mNum;
+                else jewel += attached.mItem[0].mNum;
+                Assert.Equal(gold, data.mGold);
+                Assert.Equal(jewel, data.mJewel);
+            }
 
             // Asked again, the server has no mail left to give (the reply's handler hides the wait panel).
             UIMessage.ShowWaitPanel();
@@ -349,6 +433,8 @@ public class NetJobTests : GameTest
             RunUntil(() => !Dialog.mWaitPanel.activeSelf);
             Assert.Empty(data.mMailInfoList);
             Assert.False(level.mMailNote.activeSelf);
+            Assert.Equal(gold, data.mGold);
+            Assert.Equal(jewel, data.mJewel);
         }
         Assert.Empty(Exceptions);
     }

@@ -12,23 +12,26 @@
 //   default guns 1..3 (MarineMetaData; 100001 is the first soldier, fixed in src/PlayerData.cs)
 //   skills 1..4 (skill 1 owned at start; 4 skill slots, GameConfig MAX_MY_SKILL_COUNT = 4,
 //   Default_Skill_ID = 1), levels 1..3 (SkillConfig, MAX_SKILL_LEVEL); shop templates 1..7 (the rows of
-//   ShopMetaData, below); mails from 1 up
+//   ShopMetaData, below); mails from 1 up; equips wall 1 and door 2 (AssemblyConfiguration ID), levels 1..5
+//   (GameConfig MAX_EQUIP_LEVEL); mail templates: EmailMetaData row 3
 //   gold and diamond as goods: 81100301 and 81100401 (fixed in src/PlayerData.cs AddGoodsNum)
 // A new player: 1000 gold, 100 diamonds, 30 power, items 1 and 2 x3, gun 1 and skill 1 at level 1, one
-//   skill slot, chariot level 1, guide step 0, daily day 1 with 1 try, one welcome mail with 100 gold.
+//   skill slot, chariot level 1, wall and door at level 1, guide step 0, daily day 1 with 1 try, a welcome
+//   mail with its own text and 100 gold, and a mail of template 3 (no own text) with 10 diamonds.
 // Result codes: 201001 wrong passport or password, 200501 too little gold, 200502 too few diamonds,
 //   201105 too little power, 1 anything else refused (unknown id, nothing left, a receipt for no product).
 // Prices and rewards (the tables' SceneMetaData CostEnergy/Exp, ChariotMetaData Experience, GunsDetailMetaData
-// LevelCoin, SkillConfig cost, SkillDeblocking, PhysicalMetaData, CombatItemMetaData CostNumber, ShopMetaData
-// must agree):
+// LevelCoin, SkillConfig cost, SkillDeblocking, AssemblyConfiguration, PhysicalMetaData, CombatItemMetaData
+// CostNumber, ShopMetaData must agree):
 //   a battle 5 power; a win 100 gold (200 with IsDoubleReward) and 40 + 10 x (level % 100) chariot exp (the scene's Exp); chariot
 //   level L needs 100 x 2^(L-1) exp; gun level-up 100 gold x the new level; skill level-up 200 gold x
-//   (new level - 1); skill slot 2, 3, 4: 500 gold, 50 diamonds, 100 diamonds; 30 power for 10 + 5 x the
+//   (new level - 1); wall or door level-up 100 gold x the new level (every row's ConsumptionType is
+//   gold); skill slot 2, 3, 4: 500 gold, 50 diamonds, 100 diamonds; 30 power for 10 + 5 x the
 //   purchases before diamonds; power comes back 1 each 300 s up to 30 (PhysicalMetaData; the interval runs
 //   while power is below 30, PassSecond is the seconds into it); buy-and-use item 1 or 2 (shop entries 3
 //   and 4): 100 or 150 gold; the first ad view 10 diamonds; shop goods at the row's PriceCN in its MoneyType for BaseNumber of its
-//   ItemID. A gun level past 3, a skill level past 3, a gun on another marine's hand, or a gun or marine
-//   bought twice is refused.
+//   ItemID. A gun level past 3, a skill level past 3, a wall or door level past 5, a gun on another
+//   marine's hand, or a gun or marine bought twice is refused.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -47,6 +50,7 @@ sealed class GameServer
     const int SKILL_SLOTS = 4;
     const int MAX_GUN_LEVEL = 3;
     const int MAX_SKILL_LEVEL = 3;
+    const int MAX_EQUIP_LEVEL = 5;
     const int MAX_POWER = 30;                // PhysicalMetaData PhysicalMaxLimit
     const int POWER_INTERVAL = 300;          // RecoveryIntervalTime, seconds
     const int POWER_PER_INTERVAL = 1;        // RecoveryIntervalNumber
@@ -56,6 +60,8 @@ sealed class GameServer
         public long mID;
         public double mCreateTime;
         public byte mIsAttach;               // 1 has attachments, 2 taken
+        public byte mTemplateID;             // EmailMetaData row, 0 when the mail has its own text
+        public string mSender = string.Empty, mTitle = string.Empty, mContent = string.Empty;
         public Dictionary<int, int> mItems = new Dictionary<int, int>();
     }
 
@@ -82,6 +88,7 @@ sealed class GameServer
         public Dictionary<int, int> mGuns = new Dictionary<int, int> { { 1, 1 } };             // gun -> level
         public Dictionary<int, int> mMarines = new Dictionary<int, int> { { 100001, 1 } };     // marine -> gun
         public Dictionary<int, int> mSkills = new Dictionary<int, int> { { 1, 1 } };           // skill -> level
+        public Dictionary<int, int> mEquips = new Dictionary<int, int> { { 1, 1 }, { 2, 1 } };   // equip type -> level
         public HashSet<string> mUsedGiftCodes = new HashSet<string>();
         public List<Mail> mMails = new List<Mail>();
     }
@@ -158,6 +165,7 @@ sealed class GameServer
             case 1404: UpgradeGun(request, w); break;
             case 1405: EquipGun(request, w); break;
             case 1406: Gift(request, w); break;
+            case 1407: UpgradeEquip(request, w); break;
             case 1501: MailList(request, w); break;
             case 1502: GetMailAttach(request, w); break;
             case 1601: mPlayer.mCurrTasksID = Int(request, "CurrTasksID"); w.WriteInt32(0); break;   // Guide
@@ -249,9 +257,12 @@ sealed class GameServer
         mPlayer.mPassport = "guest" + mRegistCount;
         mPlayer.mPassword = mRandom.Next(100000, 1000000).ToString();
         mPlayer.mNickName = mPlayer.mPassport;
-        Mail welcome = new Mail { mID = 1, mCreateTime = Now(), mIsAttach = 1 };
+        Mail welcome = new Mail { mID = 1, mCreateTime = Now(), mIsAttach = 1, mSender = "System", mTitle = "Welcome", mContent = "A gift to start with." };
         welcome.mItems[GOLD_GOODS] = 100;
         mPlayer.mMails.Add(welcome);
+        Mail template = new Mail { mID = 2, mCreateTime = Now(), mIsAttach = 1, mTemplateID = 3 };
+        template.mItems[DIAMOND_GOODS] = 10;
+        mPlayer.mMails.Add(template);
         w.WriteString(mPlayer.mPassport);
         w.WriteString(mPlayer.mPassword);
         w.WriteByte(1);
@@ -303,6 +314,7 @@ sealed class GameServer
 
         WriteItems(w, p.mMarines);           // marine id, equipped gun id
         WriteItems(w, p.mSkills);            // skill id, level
+        WriteItems(w, p.mEquips);            // equip type, level
 
         w.WriteInt32(p.mDailyCurrentID);
         w.WriteInt32(p.mDailyTryCount);
@@ -518,6 +530,11 @@ sealed class GameServer
         LevelUp(mPlayer.mGuns, Int(request, "GunID"), MAX_GUN_LEVEL, level => 100 * level, w);
     }
 
+    void UpgradeEquip(Dictionary<string, object> request, WireWriter w)
+    {
+        LevelUp(mPlayer.mEquips, Int(request, "EquipType"), MAX_EQUIP_LEVEL, level => 100 * level, w);
+    }
+
     void EquipGun(Dictionary<string, object> request, WireWriter w)
     {
         int gun = Int(request, "GunID");
@@ -555,11 +572,11 @@ sealed class GameServer
         {
             w.RecordBegin();
             w.WriteInt64(mail.mID);
-            w.WriteByte(0);                  // TemplateID: the text is in the mail
+            w.WriteByte(mail.mTemplateID);
             w.WriteByte(2);                  // MailType: system notice
-            w.WriteString("System");
-            w.WriteString("Welcome");
-            w.WriteString("A gift to start with.");
+            w.WriteString(mail.mSender);
+            w.WriteString(mail.mTitle);
+            w.WriteString(mail.mContent);
             w.WriteByte(1);                  // Status: unread
             w.WriteByte(mail.mIsAttach);
             w.WriteDouble(mail.mCreateTime);
