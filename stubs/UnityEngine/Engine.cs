@@ -267,11 +267,10 @@ namespace UnityEngine
         {
             var ready = new List<Coroutine>();
             foreach (MonoBehaviour mb in scripts)
-                foreach (Coroutine c in mb.mCoroutines.ToArray())
-                {
-                    if (c.mStopped || c.mDone || mb.mDestroyed) mb.mCoroutines.Remove(c);
-                    else if (c.Ready()) ready.Add(c);
-                }
+            {
+                mb.mCoroutines.RemoveAll(c => c.mStopped || c.mDone || mb.mDestroyed);
+                ready.AddRange(mb.mCoroutines.Where(c => c.Ready()));
+            }
             foreach (Coroutine c in ready.OrderBy(c => c.mWait is WaitForSeconds ws ? ws.mUntil : float.MinValue).ThenBy(c => c.mWaitOrder))
             {
                 if (c.mStopped || c.mDone || c.mOwner.mDestroyed) continue;
