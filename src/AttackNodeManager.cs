@@ -45,18 +45,18 @@ public class AttackNodeManager
     }
 
     /// <summary>
-    /// The id is checked against the list count, not matched to an instance ID, so it is treated as
-    /// a list index. The new transform takes over the old one's parent.
+    /// The id is matched to a node's instance ID. The new transform takes over the old one's parent.
     /// </summary>
     public void UpdateNodeTransform(int id , Transform node)
     {
-        if (id >= mAttackNodeList.Count)
+        AttackNode attackNode = GetNode(id);
+        if (attackNode == null)
         {
             Debug.LogError("attack node count is " + mAttackNodeList.Count + " , id is " + id);
             return;
         }
-        node.parent = mAttackNodeList[id].mTransform.parent;
-        mAttackNodeList[id].mTransform = node;
+        node.parent = attackNode.mTransform.parent;
+        attackNode.mTransform = node;
     }
 
     int AddNode(AttackNode node)
