@@ -101,7 +101,7 @@ public class AudioManager : MonoBehaviour
     {
 		// No music item exists when music was off at play time, so resuming creates it from the
 		// stored id.
-		if (null == mMusicItem) {
+		if (null == mMusicItem || !string.Equals(mMusicItem.mMusicID, mMusicID)) {
 			_PlayMusic(mMusicID);	
 		} else {
 			mMusicItem.Resume();  
@@ -123,6 +123,8 @@ public class AudioManager : MonoBehaviour
         if (string.IsNullOrEmpty(mMusicID))
             return;
 
+        if (mSoundMap.ContainsKey(audioID))
+            mSoundMap[audioID].RemoveAll(i => !i);
         if (mSoundMap.ContainsKey(audioID) && mSoundMap[audioID].Count >= MAX_COUNT_PLAYING)
             return ;
         
