@@ -797,7 +797,7 @@ public class BattleScene : IScene
 	public void ResetCamera()
 	{
 		mMainCamera.transform.position = mCameraPos;
-		mMainCamera.orthographicSize = 1f;
+		mMainCamera.orthographicSize = mDefaultSize;
 	}
 
 	float GetOffset(float size)
@@ -1148,13 +1148,14 @@ public class BattleScene : IScene
 		mMonsterGenerator = null;
 	}
 	/// <summary>
-	/// Reads the next-wave data when the wait ends, by which time GeneratorNextWave may have moved
-	/// it on or cleared it.
+	/// Takes the next-wave data when started, so a later change to it by GeneratorNextWave does
+	/// not alter the music played when the wait ends.
 	/// </summary>
 	public IEnumerator WaitForBossMusic(float time)
 	{
+		GeneratorMetaData waveData = mNextGeneratorMetaData;
 		yield return new WaitForSeconds(time);
-		AudioManager.PlayMusic(mNextGeneratorMetaData.mBossMusic);
+		AudioManager.PlayMusic(waveData.mBossMusic);
 	}
 	#endregion
 
