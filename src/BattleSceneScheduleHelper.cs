@@ -151,16 +151,17 @@ public class BattleSceneScheduleHelper : MonoBehaviour
         {
             if (mData[i].mCoolDown.IsExpired)
             {
-                mData[i].mCallBack.Execute();
-                if (mData[i].mRepeate)
+                BattleSceneScheduleData data = mData[i];
+                data.mCallBack.Execute();
+                if (data.mRepeate)
                 {
-                    mData[i].mCoolDown.Duration = mData[i].mDuration;
+                    data.mCoolDown.Duration = data.mDuration;
                 }
                 else
                 {
                     // A one-shot entry is removed and the loop stops, so at most one one-shot
                     // fires per frame; the others fire on later frames.
-                    mData.RemoveAt(i);
+                    mData.Remove(data);
                     break;
                 }
             }
