@@ -227,7 +227,7 @@ public class CreatureBaker : MonoBehaviour
 	#region Monster object pool 
 	public Monster PopMonster()
 	{
-		// Any Monster under this node counts, baked or not. It is detached but stays in
+		// Any Monster under this node counts, baked or not. It is detached and removed from
 		// mBakedMonsters.
 		var monsters = GetComponentsInChildren<Monster>();
 		if (null == monsters || monsters.Length < 1)
@@ -237,6 +237,7 @@ public class CreatureBaker : MonoBehaviour
 
 		var monster = monsters[0];
         monster.transform.parent = null;
+		mBakedMonsters.Remove (monster.gameObject);
 		return monster;
 	}
 
