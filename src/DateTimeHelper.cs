@@ -6,7 +6,7 @@ using UnityEngine;
 public static class DateTimeHelper
 {
     /// <summary>
-    /// Unix epoch in UTC; Now is local time, so differences include the local UTC offset.
+    /// Unix epoch in UTC.
     /// </summary>
     private static DateTime mDateTime1970 = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
     static object mLock = new object();
@@ -29,7 +29,7 @@ public static class DateTimeHelper
     {
         get
         {
-            return (Now - DateTime1970).TotalSeconds;
+            return (DateTime.UtcNow - DateTime1970).TotalSeconds;
         }
     }
 
