@@ -25,13 +25,17 @@ public class DragSkillItem : UIDragDropItem
         BaseSkillItem item = mParent.GetComponent<BaseSkillItem>();
         UIDragDropContainer container = !surface ? null : NGUITools.FindInParents<UIDragDropContainer>(surface);
 
-        // A drop on empty space only removes the clone and returns early, skipping OnDragDropEnd,
-        // so the collider is not switched back on here.
+        // A drop on empty space removes the clone and returns early; a non-cloned item still
+        // ends its drag here so the collider is switched back on.
         if (null == surface)
         {
             if (cloneOnDrag)
             {
                 NGUITools.Destroy(gameObject);
+            }
+            else
+            {
+                OnDragDropEnd();
             }
 
             return;
