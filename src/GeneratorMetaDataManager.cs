@@ -180,12 +180,16 @@ public class GeneratorMetaDataManager
 			int listMaxCountT = monsterCountList.Count;
 			int borPosXListMaxCount = borPosXList.Count;
 			int borPosYListMaxCount = borPosYList.Count;
-			// A length mismatch is only logged. If a later list is shorter than MonsterList, the
-			// loop below throws ArgumentOutOfRangeException.
+			// A length mismatch is logged. If a later list is shorter than MonsterList, loading
+			// fails and returns false.
 			if (listMaxCount != listMaxCountT || listMaxCount != borPosXListMaxCount || listMaxCount != borPosYListMaxCount)
 			{
                 // The log prints the zero-based row index, not the wave ID.
                 Debug.LogError("Row ID : " + i + " , Monster Count is Error" + listMaxCount + " , " + listMaxCountT + " , " + borPosXListMaxCount);			
+                if (listMaxCountT < listMaxCount || borPosXListMaxCount < listMaxCount || borPosYListMaxCount < listMaxCount)
+                {
+                    return false;
+                }
 			}
 
             for(int j=0; j<listMaxCount;j++)
