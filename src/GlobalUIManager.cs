@@ -35,11 +35,16 @@ public class GlobalUIManager : MonoBehaviour
     #region Unity
     private void Awake()
     {
-        // Only the first instance registers itself; a later copy still survives scene loads but is
-        // never reached through Instance.
+        // Only the first instance registers itself and survives scene loads; a later copy is
+        // destroyed.
         if (null == Instance)
         {
             Instance = this;
+        }
+        else if (Instance != this)
+        {
+            Destroy(gameObject);
+            return;
         }
 
         DontDestroyOnLoad(gameObject);
@@ -66,7 +71,10 @@ public class GlobalUIManager : MonoBehaviour
 
     private void OnDestroy()
     {
-        Instance = null;
+        if (Instance == this)
+        {
+            Instance = null;
+        }
     }
     #endregion   
 
@@ -335,7 +343,7 @@ public class GlobalUIManager : MonoBehaviour
                 // Price grows linearly with purchases, e.g. base 50, increase 10, bought 2 times
                 // gives 70.
                 str = string.Format(str, mVitalityData.mCostNumber + mVitalityData.mCostIncrease * PlayerDataManager.Instance.mPlayerData.mBuyVitalityTimes, GetCoinStr(mVitalityData.mCostType), mVitalityData.mGetVitalityNum, LocalizationHelper.GetValue("ID_Physical"));
-                UIMessage.ShowDialog(str, C2S_BuyVitality, null);
+                UIMessage.ShowDialog(str, C2S_BuyVitality, CancleMessage);
                 break;
             case 201003:
                 str = LocalizationHelper.GetValue("201003");
@@ -344,7 +352,7 @@ public class GlobalUIManager : MonoBehaviour
                 break;
             case 200510:
                 str = LocalizationHelper.GetValue("200510");
-                UIMessage.ShowDialog(str);
+                UIMessage.ShowDialog(str, CancleMessage);
                 Debug.LogError(str);
                 break;
             case 201800:
@@ -358,7 +366,7 @@ public class GlobalUIManager : MonoBehaviour
             // Any unknown code is shown raw as a login error.
             default:
                 LoggerHelper.Error("LoginError : " + code);
-                UIMessage.ShowDialog("LoginError : " + code);
+                UIMessage.ShowDialog("LoginError : " + code, CancleMessage);
                 break;
         }
     }
