@@ -253,6 +253,10 @@ public class GuideManager
         {
             case GuideMetaData.eGuideType.Level:
                 {
+                    if (null == mGuideLevelManager)
+                    {
+                        mGuideLevelManager = mGuideManagerObj.AddComponent<GuideLevelManager>();
+                    }
                 }
                 break;
             case GuideMetaData.eGuideType.UI:
