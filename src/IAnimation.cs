@@ -235,8 +235,12 @@ public class IAnimation : MonoBehaviour
         {
             mAnimator.CrossFade(animation.ToString(), time);
 			// The callback fires after the clip's full length plus delayTime. States that were
-			// never set throw KeyNotFoundException here.
-			delayTime += mAnimationLength[animation.ToString()];
+			// never set add no clip length.
+			float length;
+			if (mAnimationLength.TryGetValue(animation.ToString(), out length))
+			{
+				delayTime += length;
+			}
             mAnimator.SetBool("Waiting", true);
         }
         if (null != callBack)
