@@ -351,9 +351,9 @@ public abstract class ICreature : IAnimation
 
 		// Worked example: z = 80, planar speed 250, player level 5, creature level 2, MaxHP 1000.
 		// That gives 80/40 = 2, times max(1, 2.5) = 2.5, times max(0.25, 1 + 30/150) = 1.2, so 2 ×
-		// 2.5 × 1.2 × 1000 = 6000. The level term uses integer division, so a level gap under 15
-		// adds nothing; gap 3 gives 30/150 = 0 and the factor stays 1.
-		return Mathf.Abs(fallDownSpeed.z / 40 * Mathf.Max(1f, speed.magnitude / 100) * Mathf.Max(1 / 4f, 1 + ((Player.GetPlayer.Level - Level) * 10) / 150) * MaxHP) * (1 - extrRductionRatio);
+		// 2.5 × 1.2 × 1000 = 6000. The level term uses float division, so the bonus grows in
+		// proportion to the level gap.
+		return Mathf.Abs(fallDownSpeed.z / 40 * Mathf.Max(1f, speed.magnitude / 100) * Mathf.Max(1 / 4f, 1 + ((Player.GetPlayer.Level - Level) * 10) / 150f) * MaxHP) * (1 - extrRductionRatio);
 	}
 	/// <summary>
 	/// distance是怪物走路的距离。moveSpeedY是怪物的降落速度
@@ -686,7 +686,7 @@ public abstract class ICreature : IAnimation
 		// the pull animation matching the screen direction.
 		if (mTransform.localScale.x < 0f)
 		{
-			direct = (direct == PlayerFingerObject.eTouchDirect.Left ? PlayerFingerObject.eTouchDirect.Right : PlayerFingerObject.eTouchDirect.Left);
+			direct = (direct == PlayerFingerObject.eTouchDirect.Left ? PlayerFingerObject.eTouchDirect.Right : (direct == PlayerFingerObject.eTouchDirect.Right ? PlayerFingerObject.eTouchDirect.Left : direct));
 		}
 		// These DragState values (2 left, 3 right, 4 climb, 5 hitted) are read by the animator. 0
 		// means no drag.
@@ -789,7 +789,7 @@ public abstract class ICreature : IAnimation
         {
             this.mAnimator.speed = this.CurrentSpeed;
         }
-        else
+        else if (this.CreatureState != IAnimation.eCreatureState.Move)
 		{
             if (this.mAnimator.speed != 1f)
             {
