@@ -9,8 +9,10 @@ public static class JsonHelper
 {
     public static bool GetBoolValue(Hashtable jsonTable, string key, bool defaultValue)
     {
-        // Bools go through the int parser, so any non-zero integer is true. Text like "true" fails
-        // int.Parse and falls back to the default.
+        // A stored boolean is returned as is; other values go through the int parser, so any
+        // non-zero integer is true. Text like "true" fails int.Parse and falls back to the default.
+        if (jsonTable.ContainsKey(key) && jsonTable[key] is bool)
+            return (bool)jsonTable[key];
         int temResult = GetIntValue(jsonTable, key, defaultValue ? 1 : 0);
         return (0 == temResult) ? false : true;
     }
