@@ -33,6 +33,7 @@ public class LoadLevelAsync : MonoBehaviour
         // The operation handle is kept in a field so that FinishPreLoadAsset can reach it later
         // from outside the coroutine.
         mAsyncOperation = Application.LoadLevelAsync(scenename); 
+        mAsyncOperation.allowSceneActivation = false;
         yield return mAsyncOperation; 
     } 
 }
