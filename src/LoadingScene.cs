@@ -24,6 +24,10 @@ public class LoadingScene : MonoBehaviour
             mMaxCount += item.Value;
             CreatureManager.Instance.PropareCreature(item.Key, item.Value, OnFinishCreateOneCreature);
         }
+        if (mMaxCount == 0)
+        {
+            LoadingScene.Load(eGameScene.GS_BATTLE_SCENE);
+        }
     }
 
     void OnFinishCreateOneCreature()
