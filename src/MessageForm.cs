@@ -67,7 +67,7 @@ public class MessageForm
         byte[] byStr = System.Text.Encoding.Default.GetBytes(str);
         for (int i = 0; i < byStr.Length; i++)
         {
-            sb.Append(@"%" + Convert.ToString(byStr[i], 16));
+            sb.Append(@"%" + byStr[i].ToString("x2"));
         }
         return (sb.ToString());
     }  

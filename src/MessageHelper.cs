@@ -55,6 +55,8 @@ public class MessageHelper
         if (result == null) return;
         // An '&' is appended to every part except the last, so the parts are joined into one query
         // body.
+        byte[][] buffers = new byte[result.Length][];
+        long total = 0;
         for (int i = 0; i < result.Length; i++)
         {
             string value = result[i];
@@ -62,9 +64,13 @@ public class MessageHelper
             {
                 value += "&";
             }
-            byte[] buffer = Encoding.UTF8.GetBytes(UrlEncode(value));
-            // ContentLength64 is set again for every part, so only the last part's length is kept.
-            response.ContentLength64 = buffer.Length;
+            buffers[i] = Encoding.UTF8.GetBytes(UrlEncode(value));
+            total += buffers[i].Length;
+        }
+        // ContentLength64 is set once to the total length of all parts.
+        response.ContentLength64 = total;
+        foreach (byte[] buffer in buffers)
+        {
             response.OutputStream.Write(buffer, 0, buffer.Length);
         }
         response.OutputStream.Close();
@@ -90,7 +96,7 @@ public class MessageHelper
             }
             else
             {
-                sb.Append(@"%" + Convert.ToString(byStr[i], 16));
+                sb.Append(@"%" + byStr[i].ToString("x2"));
             }
         }
         return (sb.ToString());
