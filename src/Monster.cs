@@ -137,8 +137,10 @@ public class Monster : ICreature
 		if (metaData == null) {
 			Debug.LogError("Fail to Find Skill ID : " + mCreatureMetaData.mNormalAttackID);
 		}
-		// A parameter of -1 means no range limit, modelled as a very large distance.
-		mAttackDistance = ((metaData.mParameter_1 != -1f) ? metaData.mParameter_1 : 99999f);
+		else {
+			// A parameter of -1 means no range limit, modelled as a very large distance.
+			mAttackDistance = ((metaData.mParameter_1 != -1f) ? metaData.mParameter_1 : 99999f);
+		}
 		if (!InitAnimation(mMonsterAppearanceMetaData.mActionID, mMonsterAppearanceMetaData.mActionSpeed)) {
 			Debug.LogError("Fail To Load Animation");
 		}
