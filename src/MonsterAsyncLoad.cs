@@ -16,8 +16,6 @@ public class MonsterAsyncLoad : MonoBehaviour
 	
 	private int monsterCount = 0;
 	
-	Object mAsyncObject;
-	
 	private const string Name = "MonsterAsyncLoad";
 	
 	public static MonsterAsyncLoad Create	()
@@ -88,20 +86,21 @@ public class MonsterAsyncLoad : MonoBehaviour
 					Debug.LogError("Fail to Find Model : ModelID : " + MetaData.mPictureID);
 				}				
 				
-				yield return StartCoroutine(CreateModel(monsterAppearanceData.mModel));
+				ResourceRequest request = Resources.LoadAsync(monsterAppearanceData.mModel);
+				yield return request;
+				Object asyncObject = request.asset;
 
-				// mAsyncObject is shared with the other CreateMonster overload, so loads that
-				// overlap can swap each other's result. It is reset to null after use.
-				if(null != mAsyncObject)
+				// The loaded asset is held locally, so loads that overlap do not swap each
+				// other's result.
+				if(null != asyncObject)
 				{
-					monsterObject = Instantiate(mAsyncObject) as GameObject;
+					monsterObject = Instantiate(asyncObject) as GameObject;
 				}
 				else
 				{
 					Debug.LogError(" MonsterID : " + waitingCreateMonsterData.mMonsterID +" Can not Find  Model Path :  " + monsterAppearanceData.mModel);
 				}
 				
-				mAsyncObject = null;
 				if (null == monsterObject)
 				{
 					Debug.LogError(" Instantiate Error MonsterID : " + waitingCreateMonsterData.mMonsterID +" Can not Find  Model Path :  " + monsterAppearanceData.mModel);
@@ -143,18 +142,18 @@ public class MonsterAsyncLoad : MonoBehaviour
 			Debug.LogError("Fail to Find Model : ModelID : " + MetaData.mPictureID);
 		}				
 		
-		yield return StartCoroutine(CreateModel(monsterAppearanceData.mModel));
+		ResourceRequest request = Resources.LoadAsync(monsterAppearanceData.mModel);
+		yield return request;
+		Object asyncObject = request.asset;
 
-		if(null != mAsyncObject)
+		if(null != asyncObject)
 		{
-			monsterObject = Instantiate(mAsyncObject) as GameObject;
+			monsterObject = Instantiate(asyncObject) as GameObject;
 		}
 		else
 		{
 			Debug.LogError(" MonsterID : " + data.mMonsterID +" Can not Find  Model Path :  " + monsterAppearanceData.mModel);
 		}
-		
-		mAsyncObject = null;
 
 		Monster monster = GameObjectHelper.MakeComponentOnObject<Monster>(monsterObject);
 		
@@ -181,14 +180,6 @@ public class MonsterAsyncLoad : MonoBehaviour
 	void FinishGeneratorMonster()
 	{
 		BattleScene.Instance.mGenerating = false;
-	}
-	
-	IEnumerator CreateModel(string path)
-	{
-		ResourceRequest request = Resources.LoadAsync(path);
-		
-		yield return request;
-		mAsyncObject = request.asset;
 	}
 	
 	/// <summary>

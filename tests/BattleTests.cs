@@ -340,7 +340,6 @@ public class BattleTests : GameTest
 
         // Two monsters born by the generator's own single spawn: one near the chariot, one far right.
         MonsterAsyncLoad generator = BattleScene.Instance.mMonsterGenerator;
-        // One at a time: overlapping spawns share MonsterAsyncLoad.mAsyncObject.
         foreach (float x in new[] { 0.6f, 0.97f })
         {
             int count = Monsters().Count;
@@ -431,15 +430,18 @@ public class BattleTests : GameTest
         RunUntil(() => monster.HP < monster.MaxHP, 5f);
         Assert.Equal(monster.MaxHP - damage, monster.HP);
 
-        // The same bomb as an item: when it kills the monster, the monster leaves the field and is counted.
+        // The same bomb as an item: when it kills the monster, the monster leaves the field and is counted,
+        // as is any other that both bombs hit (the wave's monsters may be born together).
         monster.HP = 1;
         int id = monster.InstanceID, killed = BattleScene.Instance.mKilledMonsterCount;
+        List<int> ids = Monsters().Select(m => m.InstanceID).ToList();
         Engine.Run(Mathf.CeilToInt(3f / Engine.FrameTime), false);   // the first bomb's skill ends
         ui.OnUseItem(ui.GetComponentInChildren<UIGoodsItem>());
         RunUntil(() => UnityEngine.Object.FindObjectOfType<PlayerSkill_Bomb>() != null);
         StandUnder(monster, UnityEngine.Object.FindObjectOfType<PlayerSkill_Bomb>());
         RunUntil(() => !CreatureManager.Instance.CreatureMap.ContainsKey(id), 5f);
-        Assert.Equal(killed + 1, BattleScene.Instance.mKilledMonsterCount);
+        Engine.Step();   // a second monster dying in the same frame leaves the map one frame later
+        Assert.Equal(killed + ids.Count(i => !CreatureManager.Instance.CreatureMap.ContainsKey(i)), BattleScene.Instance.mKilledMonsterCount);
     }
 
     [Fact]
