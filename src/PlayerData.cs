@@ -292,7 +292,7 @@ public class PlayerData
         }
         // System refill is capped at mMaxVitality. A shop purchase is not capped and can go over
         // the maximum.
-        if (type == eReceiveVitalityType.System)
+        if (type == eReceiveVitalityType.System && this.mVitality < metaData.mMaxVitality)
         {
             this.mVitality += metaData.mIntervalNum;
             if (this.mVitality >= metaData.mMaxVitality)
@@ -581,9 +581,8 @@ public class PlayerData
             mLevel = 1,
             mType = eItemType.GUN
         };
-        // Contains compares the struct by value, including level and count. A gun that is owned
-        // but upgraded will not match and would be added a second time.
-        if (mGunList.Contains(info))
+        // A gun that is already owned is matched by ID, whatever its level and count.
+        if (GetGunData(gunID) != null)
         {
             return;
         }
@@ -883,9 +882,7 @@ public class PlayerData
     {
         SoldierData soldier = new SoldierData();
         soldier.mID = nID;
-        // Contains uses reference equality unless SoldierData overrides Equals. The new object
-        // would then never match, and the same ID could be added twice.
-        if (!mSoldiers.Contains(soldier))
+        if (GetSoldier(nID) == null)
         {
             MarineMetaData metaData = MarineMetaDataManager.Instance.GetMetaData(nID);
             if (metaData == null)
@@ -1259,7 +1256,7 @@ public class PlayerData
     }
     /// <summary>
     /// Keeps the listed mail and any unread mail without attachments. Everything else is dropped. A
-    /// mail that is in both groups appears twice.
+    /// mail that is in both groups appears once.
     /// </summary>
     public void CheckMail(List<long> list)
     {
@@ -1281,7 +1278,7 @@ public class PlayerData
         {
             if (item.mItem == null)
             {
-                if (!item.mReadFlag)
+                if (!item.mReadFlag && !itemList.Contains(item))
                 {
                     itemList.Add(item);
                 }
