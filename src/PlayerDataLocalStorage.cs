@@ -31,11 +31,15 @@ public class PlayerDataLocalStorage
     {
         //保存更新本地缓存
         string sceneListKey = PlayerDataManager.Instance.mUserID.ToString() + PLAYER_LOCAL_STORAGE_SCENE_LIST;
-        // The scene key list must already exist; if it has never been written, nothing is saved
-        // and the data is dropped.
+        // If the scene key list has never been written, it is created with this first key.
         byte[] listData = LocalStorage.LoadData(sceneListKey);
         if (listData == null)
+        {
+            string firstSceneKey = PlayerDataManager.Instance.mUserID.ToString() + "1";
+            LocalStorage.SaveData(sceneListKey, Encoding.UTF8.GetBytes(firstSceneKey));
+            LocalStorage.SaveData(firstSceneKey, data);
             return;
+        }
         string strSceneList = Encoding.UTF8.GetString(listData);
         string[] strings = strSceneList.Split(',');
         // The new key number is one more than the number of list entries, e.g. list "a,b" gives
@@ -145,10 +149,10 @@ public class PlayerDataLocalStorage
         for (int i = 0; i < keyList.Count; i++)
         {
             byte[] data = LoadData(keyList[i]);
-            // A missing entry stops the loop, so later keys are not sent, but the whole list is
-            // still cleared by CheckUploadData.
+            // A missing entry is skipped, so later keys are still sent before the whole list is
+            // cleared by CheckUploadData.
             if (data == null)
-                return;
+                continue;
             SendChapterResultMessage(data);
             // Each entry is deleted right after its message is handed to MessageService, whether
             // or not the server has accepted it.
