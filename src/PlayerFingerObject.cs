@@ -87,8 +87,7 @@ public class PlayerFingerObject : MonoBehaviour
         UpdateTargetPosition(v_pos);
     }
     /// <summary>
-    /// On phones the stored finger id is passed to Input.GetTouch, which takes an index into the
-    /// current touches.
+    /// On phones the current touch whose fingerId matches the stored finger id is used.
     /// </summary>
     Vector3 PressPosition
     {
@@ -96,7 +95,12 @@ public class PlayerFingerObject : MonoBehaviour
         {
             if ( PlatformHelper.IsPhone )
             {
-                return Input.GetTouch(mFingerID).position;
+                Touch t;
+                if (TryGetFingerTouch(out t))
+                {
+                    return t.position;
+                }
+                return mTouchInfoList.Count > 0 ? mTouchInfoList[mTouchInfoList.Count - 1].mTouchPosition : Input.mousePosition;
             }
             else
             {
@@ -104,6 +108,19 @@ public class PlayerFingerObject : MonoBehaviour
             }
 
         }
+    }
+    private bool TryGetFingerTouch(out Touch touch)
+    {
+        for (int i = 0; i < Input.touchCount; i++)
+        {
+            touch = Input.GetTouch(i);
+            if (touch.fingerId == mFingerID)
+            {
+                return true;
+            }
+        }
+        touch = default(Touch);
+        return false;
     }
     bool IsPressRelease
     {
@@ -115,7 +132,11 @@ public class PlayerFingerObject : MonoBehaviour
             }
             if (PlatformHelper.IsPhone)
             {
-                Touch v = Input.GetTouch(mFingerID);
+                Touch v;
+                if (!TryGetFingerTouch(out v))
+                {
+                    return true;
+                }
                 return v.phase == TouchPhase.Ended || v.phase == TouchPhase.Canceled;
             }
             else
@@ -132,7 +153,7 @@ public class PlayerFingerObject : MonoBehaviour
     bool OnPressToGround( Vector3 pos )
     {
         //平台最低点
-        if( Input.mousePosition.y > mMinY  )
+        if( pos.y > mMinY  )
         {
             return false;
         }

@@ -40,9 +40,9 @@ public class PlayerTouchEvent
                 {
                     continue;
                 }
-                // Passes the loop index, not fingerId, because PlayerFingerObject reads it back
-                // with Input.GetTouch; mFingers stores that same index.
-                OnTouchBegan(i, monster);
+                // Passes fingerId, which stays the same while the finger is down; PlayerFingerObject
+                // finds its touch by it, and mFingers stores it.
+                OnTouchBegan(Input.touches[i].fingerId, monster);
             }
         }
 
