@@ -243,8 +243,9 @@ public class PlayerSkill_Controller : IPlayerSkill
 		if (!mFlag)
 			return;
 
-		// With objects placed and all of them consumed, the skill object destroys itself.
-		if (mObjectList.Count == 0)
+		// Once the cast has ended and every placed object has exploded, the skill object destroys
+		// itself.
+		if (mEndFlag && mObjectList.Count == 0)
 		{
 			OnSkillEnd();
 			return ;
@@ -322,6 +323,7 @@ public class PlayerSkill_Controller : IPlayerSkill
 
 			AudioManager.PlaySound(mSkillAppearanceData.mSkillMusic_2);
 
+			mObjectList.Remove(kp.Key);
 			Object.Destroy(kp.Key);
 		}
 
