@@ -46,6 +46,10 @@ public class PlayerSkill_FallItem : IPlayerSkill
 
 			AudioManager.PlaySound(mSkillAppearanceData.mSkillMusic_1);
 		}
+		else
+		{
+			return;
+		}
 
 		// Set world position first to get the X, then force local height to 15 so the item always
 		// starts from the same height above the scene.

@@ -26,10 +26,10 @@ public class PlayerSkill_FlightProps : IPlayerSkill
             {
                 GameObjectHelper.AddChild(transform, light.transform);
                 AudioManager.PlaySound(mSkillAppearanceData.mSkillMusic_1);
+                // Placed at the monster's local position and pulled 1 unit toward the camera in z.
+                light.transform.localPosition = mAttackMonsters[i].transform.localPosition;
+                light.transform.localPosition += Vector3.forward * -1f;
             }
-            // Placed at the monster's local position and pulled 1 unit toward the camera in z.
-            light.transform.localPosition = mAttackMonsters[i].transform.localPosition;
-            light.transform.localPosition += Vector3.forward * -1f;
             mObjectList.Add(light);
         }
         OnAttackEffect();
