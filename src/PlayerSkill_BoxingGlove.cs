@@ -74,7 +74,7 @@ public class PlayerSkill_BoxingGlove : IPlayerSkill
 
     private void OnAttackEffect()
     {
-        if (0 >= mAttackMonsters.Count)
+        if (null == mAttackMonsters || 0 >= mAttackMonsters.Count)
         {
             return;
         }
@@ -116,6 +116,9 @@ public class PlayerSkill_BoxingGlove : IPlayerSkill
 
     private void OnDestroy()
     {
-        mAttackMonsters.Clear();
+        if (null != mAttackMonsters)
+        {
+            mAttackMonsters.Clear();
+        }
     }
 }

@@ -962,6 +962,10 @@ public class PlayerSkill_Marine : IPlayerSkill
         effect.transform.localPosition = vec;
 
         mTarList = PlayerSkillManager.GetMonstersByRange(vec, mAttackRange, true);
+        if (null == mTarList)
+        {
+            return;
+        }
         for (int i = 0; i < mTarList.Count; i++)
         {
             if (null == mTarList[i])
@@ -1206,6 +1210,7 @@ public class PlayerSkill_Marine : IPlayerSkill
     public override void StrengthenBegin(SkillConfigData data)
     {
         mTempCoolDown = data.mSkillDuration;
+        bool wasStrengthened = mStengthenFlag;
         mStengthenFlag = true;
 
         // ReStartFight refills the clip and resumes firing, so the pending reload callback is
@@ -1221,10 +1226,14 @@ public class PlayerSkill_Marine : IPlayerSkill
         mModelAnimator_2.speed = mIntervalTime / data.mParameter_2;
 
 
-        mTempAttack = mGunData.mAttack;
-        mGunData.mAttack = (int)(mGunData.mAttack * data.mSkillHurtRate);
+        if (!wasStrengthened)
+        {
+            mTempAttack = mGunData.mAttack;
+            mTempVirusesRate = mSkillConfigData.mVirusesRate;
+            mTempEffect = mSkillConfigData.mHurtEffect;
+        }
+        mGunData.mAttack = (int)(mTempAttack * data.mSkillHurtRate);
 
-        mTempVirusesRate = mSkillConfigData.mVirusesRate;
         mSkillConfigData.mVirusesRate = data.mVirusesRate;
 
         mAttackRange = mGunData.mAttackRange + data.mParameter_1;
@@ -1232,7 +1241,6 @@ public class PlayerSkill_Marine : IPlayerSkill
         mKreloadTime = data.mParameter_3;
         mClip = (int)data.mParameter_4;
         mAttackRate = data.mParameter_5;
-        mTempEffect = mSkillConfigData.mHurtEffect;
         mSkillConfigData.mHurtEffect = data.mHurtEffect;
         if (mMarineType == eMarineType.Rocket)
         {
