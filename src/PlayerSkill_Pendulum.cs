@@ -114,11 +114,16 @@ public class PlayerSkill_Pendulum : IPlayerSkill
         mMaxSpeed = 150;
         mAccelerateSpeed = 0;
         GameObject disappearEffectObj = GameObjectHelper.InstantiatePrefab(mSkillAppearanceData.mDisappearEffect);
-        // The disappear effect is placed at nAttackNode, so nothing more runs when the pendulum
-        // model is missing.
-        if ( null == mObject || null == disappearEffectObj )
+        // The disappear effect is placed at nAttackNode, so without it or the effect only the root
+        // is destroyed.
+        if ( null == nAttackNode || null == disappearEffectObj )
         {
             LoggerHelper.Log("Fail to find DisappearEffect : " + mSkillAppearanceData.mSkillID);
+            if (null != disappearEffectObj)
+            {
+                DestroyObject(disappearEffectObj);
+            }
+            DestroyObject(transform.gameObject);
             return;
         }
 
