@@ -86,9 +86,8 @@ public class PlayerSkill_Tornado : PlayerSkill_PushMap
         }
 
 
-        // After the first turn, mMoveTimes is 1 and the skill ends, so the return pass and the
-        // scheduled resume never take effect.
-        if ( mMoveTimes >= 1 )
+        // After the return pass leaves the field, mMoveTimes is 2 and the skill ends.
+        if ( mMoveTimes >= 2 )
         {
             OnSkillEnd();
             return;
