@@ -16,6 +16,7 @@ public class PlayerSkill_Vortex : IPlayerSkill
 	private float mIntervalTime = 1f;
 
 	private List<ICreature> mCreatureList = new List<ICreature> ();
+	private List<ICreature> mMovingList = new List<ICreature> ();
 
 	protected override void PrepareSkillData ()
 	{
@@ -42,6 +43,7 @@ public class PlayerSkill_Vortex : IPlayerSkill
 
 	protected override void OnSkillEnd ()
 	{
+		DOTween.Kill (this);
 		// 发送效果
 		foreach (var creature in mCreatureList) {
 			// 取消拖拽
@@ -102,14 +104,17 @@ public class PlayerSkill_Vortex : IPlayerSkill
 			target.z = 0;
 			pos.z = 0;
 			float distance = Vector3.Distance (pos, target);
-			if (distance <= mRange) {
+			if (distance <= mRange && !mMovingList.Contains (creature.Value)) {
 				// Travel time scales with distance, so every creature arrives at the same speed: 6
 				// units at speed 3 takes 2 seconds.
 				float useTime = distance / mFlySpeed;
+				mMovingList.Add (creature.Value);
 				// The creature keeps its own z, so only its x/y is moved to the vortex centre.
 				creature.Value.transform.DOMove (new Vector3 (transform.position.x, transform.position.y, creature.Value.transform.position.z), useTime)
 					.SetEase (Ease.OutQuad)
+					.SetId (this)
 					.OnComplete (() => {
+						mMovingList.Remove (creature.Value);
 						OnMoveEnd (creature.Value);
 					});
 

@@ -2,7 +2,8 @@
 // names, and the Tween/Tweener a tween call returns. Tweens advance with the engine's frame loop through
 // a hidden "[DOTween]" object (as DOTween keeps its own), by Time.deltaTime times DOTween.timeScale;
 // each starts on the frame after it is made (after its delay), taking its start value then, and runs
-// its OnComplete at the end. A tween whose target object is destroyed is killed without its callback.
+// its OnComplete at the end. A tween whose target object is destroyed is killed without its callback,
+// as is one that DOTween.Kill names by its target or by the id given with SetId.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -21,7 +22,9 @@ namespace DG.Tweening
         internal float mDelay;
         internal Ease mEase = Ease.OutQuad;
         internal TweenCallback mOnComplete;
-        readonly Object mTarget;
+        internal object mId;
+        internal bool mKilled;
+        internal readonly Object mTarget;
         readonly float mDuration;
         readonly Func<Action<float>> mBegin;
         Action<float> mApply;
@@ -39,7 +42,7 @@ namespace DG.Tweening
         /// <summary>Moves the tween on by dt seconds; true once it has ended.</summary>
         internal bool Advance(float dt)
         {
-            if (!ReferenceEquals(mTarget, null) && mTarget == null) return true;
+            if (mKilled || (!ReferenceEquals(mTarget, null) && mTarget == null)) return true;
             if (mDelay > 0f)
             {
                 mDelay -= dt;
@@ -88,6 +91,19 @@ namespace DG.Tweening
             sTweens.Add(t);
         }
 
+        /// <summary>Kills, without their callbacks, the tweens whose target or id is targetOrId; returns how many.</summary>
+        public static int Kill(object targetOrId, bool complete = false)
+        {
+            int count = 0;
+            foreach (Tween t in sTweens)
+            {
+                if (t.mKilled || !(Equals(t.mId, targetOrId) || ReferenceEquals(t.mTarget, targetOrId))) continue;
+                t.mKilled = true;
+                count++;
+            }
+            return count;
+        }
+
         internal static void Update(float dt)
         {
             foreach (Tween t in sTweens.ToArray())
@@ -126,6 +142,7 @@ namespace DG.Tweening
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.mEase = ease; return t; }
         public static T SetDelay<T>(this T t, float delay) where T : Tween { t.mDelay = delay; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.mOnComplete = action; return t; }
+        public static T SetId<T>(this T t, object id) where T : Tween { t.mId = id; return t; }
     }
 
     public static class ShortcutExtensions
