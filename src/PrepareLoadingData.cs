@@ -34,34 +34,32 @@ public class PrepareLoadingData
                    // from zero.
                    currentWaveMonster.Clear();
                 }
+
+                // Inside one wave, counts for the same monster add up. Example: two generators
+                // of monster 5 with max 3 and 4 give 7.
+                if (currentWaveMonster.ContainsKey(creMeta.mMonsterData[0].mMonsterID))
+                {
+                    total = currentWaveMonster[creMeta.mMonsterData[0].mMonsterID] + creMeta.mMaxCount;
+                    currentWaveMonster[creMeta.mMonsterData[0].mMonsterID] = total;
+                }
                 else
                 {
-                    // Inside one wave, counts for the same monster add up. Example: two generators
-                    // of monster 5 with max 3 and 4 give 7.
-                    if (currentWaveMonster.ContainsKey(creMeta.mMonsterData[0].mMonsterID))
-                    {
-                        total = currentWaveMonster[creMeta.mMonsterData[0].mMonsterID] + creMeta.mMaxCount;
-                        currentWaveMonster[creMeta.mMonsterData[0].mMonsterID] = total;
-                    }
-                    else
-                    {
-                        total = creMeta.mMaxCount;
-                        currentWaveMonster.Add(creMeta.mMonsterData[0].mMonsterID, creMeta.mMaxCount);
-                    }
+                    total = creMeta.mMaxCount;
+                    currentWaveMonster.Add(creMeta.mMonsterData[0].mMonsterID, creMeta.mMaxCount);
+                }
 
-                    if (monsters.ContainsKey(creMeta.mMonsterData[0].mMonsterID))
+                if (monsters.ContainsKey(creMeta.mMonsterData[0].mMonsterID))
+                {
+                    // Across waves the largest wave total is kept, not the sum. Example: waves
+                    // of 7 and then 4 keep 7.
+                    if (monsters[creMeta.mMonsterData[0].mMonsterID] < total)
                     {
-                        // Across waves the largest wave total is kept, not the sum. Example: waves
-                        // of 7 and then 4 keep 7.
-                        if (monsters[creMeta.mMonsterData[0].mMonsterID] < total)
-                        {
-                            monsters[creMeta.mMonsterData[0].mMonsterID] = total;
-                        }
+                        monsters[creMeta.mMonsterData[0].mMonsterID] = total;
                     }
-                    else
-                    {
-                        monsters.Add(creMeta.mMonsterData[0].mMonsterID, creMeta.mMaxCount);
-                    }
+                }
+                else
+                {
+                    monsters.Add(creMeta.mMonsterData[0].mMonsterID, creMeta.mMaxCount);
                 }
             }
         }
