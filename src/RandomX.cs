@@ -55,7 +55,7 @@ public class RandomX
             return -1;
 
         //强制转换成Int32类型,源来可能是一个float类型
-        int temIndex = (int)(UnityEngine.Random.value * temCount);
+        int temIndex = Math.Min((int)(UnityEngine.Random.value * temCount), temCount - 1);
 
         // Scales the random fraction to a list position; for example, 0.6 with 5 values left picks
         // position 3.
