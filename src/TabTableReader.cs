@@ -73,6 +73,7 @@ public partial class TabTableReader
         // The first row is the header row, and its first cell names the key column used by the
         // getValue(colName, keyValue) overloads.
         firstkey = list[0][0];
+        listname = new List<string>();
         // Every row after the header is a data row, so data row 0 is file line 1.
         mLineCount = (list.Count - 1);
         for (int i = 0; i < list[0].Length; ++i)
@@ -98,7 +99,7 @@ public partial class TabTableReader
                 }
                 catch (Exception err)
                 {
-                    string dataTMp2 = columnDic[firstkey][t];
+                    string dataTMp2 = list[t].Length > 0 ? list[t][0] : string.Empty;
                     Debug.LogFormat("file Name : {0}   at row({1}): {2} ,column({3}) : {4} \n ErrorData: {5}  ", mFilePath, t, dataTMp2, i, nametmp, err.ToString()); ;
                 }
             }
@@ -107,6 +108,7 @@ public partial class TabTableReader
                 // A duplicate header name throws, and only the first column with that name is
                 // kept.
                 columnDic.Add(nametmp, keyaList);
+                listname.Add(nametmp);
             }
             catch (Exception e)
             {
@@ -116,14 +118,19 @@ public partial class TabTableReader
     }
 
     /// <summary>
-    /// mLineCount is set to the number of columns, not rows, so the row bounds check in getValue
-    /// uses that count.
+    /// mLineCount is set to the row count of the first column, which the row bounds check in
+    /// getValue uses.
     /// </summary>
     public void CreateReader(Dictionary<string, List<string>> old, List<string> oldlistname)
     {
         columnDic = old;
         listname = oldlistname;
-        mLineCount = columnDic.Count;
+        mLineCount = 0;
+        foreach (List<string> column in columnDic.Values)
+        {
+            mLineCount = column.Count;
+            break;
+        }
     }
 
     //电脑文件读取
@@ -319,6 +326,12 @@ public partial class TabTableReader
         }
 
         result = TabTableReaderHelper.StringToFloatList(content);
+        if (result == null && content.Length > 0)
+        {
+            Debug.LogError(string.Format("Fail to parse float list from cell content: \"{2}\" at < line:{0} column:{1}>",
+                lineIndex, colName, content));
+            return false;
+        }
         return true;
     }
 
@@ -576,9 +589,9 @@ public partial class TabTableReader
         System.Text.Encoding gbFrom = System.Text.Encoding.GetEncoding("gb2312");
 
         byte[] bytes = System.Text.Encoding.UTF8.GetBytes(utfinfo);
-        // The UTF-8 bytes are passed to Encoding.Convert labelled as GB2312 source bytes, and the
-        // result is then decoded as GB2312.
-        byte[] gbBytes = System.Text.Encoding.Convert(gbFrom, utf8, bytes);
+        // The UTF-8 bytes are converted to GB2312 bytes by Encoding.Convert, and the result is then
+        // decoded as GB2312.
+        byte[] gbBytes = System.Text.Encoding.Convert(utf8, gbFrom, bytes);
 
         char[] gbChars = new char[gbFrom.GetCharCount(gbBytes, 0, gbBytes.Length)];//字符类  
         gbFrom.GetChars(gbBytes, 0, gbBytes.Length, gbChars, 0);
@@ -612,8 +625,8 @@ public partial class TabTableReader
     {
         result = new Hashtable();
         int i = 0;
-        // The row is built from listname, which LoadFromFile never fills; with an empty listname
-        // this returns false and an empty table.
+        // The row is built from listname, which GetData fills with the header names; with an empty
+        // listname this returns false and an empty table.
         for (i = 0; i < listname.Count; i++)
         {
             List<string> list = new List<string>();
