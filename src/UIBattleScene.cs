@@ -339,8 +339,8 @@ public class UIBattleScene : UIManager
     {
         var item = GetComponentInChildren<UIGoodsItem>();
         item.SetEnabled(b);
-        // The collider is switched off whatever b is.
-        item.GetComponent<BoxCollider>().enabled = false;
+        // The collider follows b.
+        item.GetComponent<BoxCollider>().enabled = b;
     }
 
     //胜利界面
