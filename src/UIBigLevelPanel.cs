@@ -67,6 +67,11 @@ public class UIBigLevelPanel : MonoBehaviour {
         // The centre card is always filled as current, which sets its size, brightness, collider
         // and lock text.
         mShowList[1].Init(cMetaData, true);
+        UIButton centreButton = mShowList[1].GetComponent<UIButton>();
+        if (null != centreButton) {
+            EventDelegate.Remove(centreButton.onClick, LeftClick);
+            EventDelegate.Remove(centreButton.onClick, RightClick);
+        }
 
         // At the first chapter the left card and left button are hidden; the same applies on the
         // right at the last chapter.
