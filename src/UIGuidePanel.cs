@@ -162,7 +162,7 @@ public class UIGuidePanel : MonoBehaviour
                 {
                     if (mGuideStepData.mID == 211 || mGuideStepData.mID == 212)
                     {
-                        EventDelegate.Add(button.onClick, new EventDelegate.Callback(OnNextEvent));
+                        EventDelegate.Add(button.onClick, new EventDelegate.Callback(OnNextEvent), true);
                     }
                     else
                     {

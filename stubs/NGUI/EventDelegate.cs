@@ -1,7 +1,8 @@
 // Stands in for NGUI's EventDelegate: a callback kept in the lists that buttons, triggers and tweens
 // run (onClick, onFinished). It holds either a delegate or a target MonoBehaviour with a method name
 // (a method taking no arguments, public or not, found on the target's class or a base class). A
-// delegate whose MonoBehaviour target has been destroyed is not run. Two EventDelegates are equal when
+// delegate whose MonoBehaviour target has been destroyed is not run; a one-shot delegate leaves its list
+// once it has run. Two EventDelegates are equal when
 // they call the same method on the same target, so List.Contains and Add's duplicate check work.
 using System.Collections.Generic;
 using System.Reflection;
@@ -15,6 +16,7 @@ public class EventDelegate
     string mMethodName;
     Callback mCallback;
     MethodInfo mMethod;
+    public bool oneShot;
 
     public EventDelegate(Callback call)
     {
@@ -72,14 +74,25 @@ public class EventDelegate
     public static void Execute(List<EventDelegate> list)
     {
         if (list == null) return;
-        foreach (EventDelegate del in list.ToArray()) if (del != null) del.Execute();
+        foreach (EventDelegate del in list.ToArray())
+        {
+            if (del == null) continue;
+            del.Execute();
+            if (del.oneShot) list.Remove(del);
+        }
     }
 
     /// <summary>Adds the callback unless the list already holds it; returns the list's entry.</summary>
     public static EventDelegate Add(List<EventDelegate> list, Callback callback)
     {
+        return Add(list, callback, false);
+    }
+
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+    {
         foreach (EventDelegate del in list) if (del != null && del.Equals(callback)) return del;
         var ev = new EventDelegate(callback);
+        ev.oneShot = oneShot;
         list.Add(ev);
         return ev;
     }
