@@ -29,8 +29,11 @@ public class UILeveSkillItem : UIBaseItem {
                         mUnLockType.spriteName = "UI_TY_zuanshi_x";
                         break;
                 }
-                // Each Init with -1 adds another trigger, so repeated calls stack click handlers.
-                UIEventTrigger eventTrigger = mLock.gameObject.AddComponent<UIEventTrigger>();
+                // The lock trigger is reused across Init calls, so the click handler is registered once.
+                UIEventTrigger eventTrigger = mLock.gameObject.GetComponent<UIEventTrigger>();
+                if (eventTrigger == null) {
+                    eventTrigger = mLock.gameObject.AddComponent<UIEventTrigger>();
+                }
                 EventDelegate.Add(eventTrigger.onClick, OnUnLock);
                 break;
             case 0:
