@@ -28,6 +28,8 @@ public class UIParticleExtend : MonoBehaviour
         {
             return;
         }
+        mStartSize = mParticleSystem.startSize;
+        mStartScale = mParticleSystem.transform.localScale;
 
         UICamera[] mListCameras = UICamera.list.buffer;
         if (mListCameras == null || mListCameras.Length == 0)
