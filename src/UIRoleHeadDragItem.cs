@@ -27,6 +27,8 @@ public class UIRoleHeadDragItem : UIDragDropItem
         {
             if (cloneOnDrag)
                 NGUITools.Destroy(gameObject);
+            else
+                OnDragDropEnd();
 
             return;
         }
