@@ -510,6 +510,7 @@ public class UIShopPanel : UIBasePanel
 		if(mIsOpenSmallLevelPanel)
 		{
 			UILevelPanel.Instance.mSmallLevelDetail.gameObject.SetActive(true);
+			mIsOpenSmallLevelPanel = false;
 		}
 
 		base.HidePanel ();
