@@ -19,7 +19,7 @@ public class UIShowEffect : MonoBehaviour {
 		
 		// Draws the effect at the panel's first draw-call queue plus the offset. sharedMaterial
 		// affects every renderer using it.
-		if(null != mRenderer && null != mRenderer.sharedMaterial && null != mPanel)
+		if(null != mRenderer && null != mRenderer.sharedMaterial && null != mPanel && mPanel.drawCalls.Count > 0)
 		{
 			int q = mPanel.drawCalls[0].renderQueue + mRendererQOffset;
 			if(q > 0)
