@@ -340,7 +340,7 @@ public class UISkillUpgradePanel : UIBasePanel
         mDetail.SetActive(false);
 
         // Going back rebuilds both grids so changed levels and slots are shown.
-        Init(false);
+        Init(mIsOpenSmallLevelPanel);
     }
 
     /// <summary>
