@@ -55,7 +55,7 @@ public class Unit_TestRotation : MonoBehaviour {
 		}
 
 		angle += 90;
-		if(moveSpeed.x > 0 && moveSpeed.y < 0)
+		if(moveSpeed.x >= 0 && moveSpeed.y < 0)
 		{
 			angle += 180;
 		}
