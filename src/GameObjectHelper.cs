@@ -48,7 +48,7 @@ public static class GameObjectHelper
             Debug.LogError("Fail to load prefab: " + resourcesPath);
             return null;
         }
-        GameObject go = Object.Instantiate(prefab) as GameObject;
+        GameObject go = Object.Instantiate(prefab);
         go.name = prefab.name;
         return go;
     }

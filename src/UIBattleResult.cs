@@ -93,9 +93,9 @@ public class UIBattleResult : UIBasePanel
 		BattleScene.IsPause = true;
 
 		//停止士兵估待机动作
-		for (int i = 0; i < (Player.GetPlayer as Player).mMarineList.Count; i++)
+		for (int i = 0; i < Player.GetPlayer.mMarineList.Count; i++)
 		{
-			(Player.GetPlayer as Player).mMarineList[i].ResetStand();
+			Player.GetPlayer.mMarineList[i].ResetStand();
 		}
         // Delayed so the guide callback runs after the panel has been built.
         Invoke("ShowGuide",0.1f);

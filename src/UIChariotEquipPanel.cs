@@ -86,7 +86,7 @@ public class UIChariotEquipPanel : UIBasePanel {
     }
 
     public void InitChariotModel(ChariotMetaData metaData) {
-        GameObject obj = GameObjectHelper.InstantiatePrefab(metaData.mModelBlood100) as GameObject;
+        GameObject obj = GameObjectHelper.InstantiatePrefab(metaData.mModelBlood100);
         if (null == obj) {
             return;
         }

@@ -378,7 +378,7 @@ public class NetJobTests : GameTest
             EventDelegate.Execute(slotItem.mLockButton.onClick);
             Dialog.OnSureBtnClick();
             RunUntil(() => !data.IsSkillSlotLocked(slot));
-            Assert.Equal(gold - (int)unlock.mMoney, data.mGold);
+            Assert.Equal(gold - unlock.mMoney, data.mGold);
             Assert.Equal(0, data.mSkillSlots[slot]);
         }
         Assert.Empty(Exceptions);
