@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// The battle (job 5, issue 7) and the daily battle (job 6). Scenes and art are not written, so each
+/// The battle and the daily battle. Scenes and art are not written, so each
 /// test hands the engine stand-ins for them: plain objects at the paths the tables name (monster and
 /// marine models with the nodes the code looks up, effects), the battle screens' prefabs, and the
 /// battle scene's own objects (cameras, the node markers, the scene managers), built when the game

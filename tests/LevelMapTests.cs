@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The level map (job 4): which chapters and levels are open, and the level details, from the tables
+/// The level map: which chapters and levels are open, and the level details, from the tables
 /// and the player's progress.
 /// </summary>
 public class LevelMapTests : GameTest
