@@ -28,11 +28,11 @@ public class CampManager : MonoBehaviour
 		List<int> list = new List<int>();
 		switch (campType)
 		{
-		case 1:
-			list.Add(2);
+		case CAMP_LOCALPLAYER:
+			list.Add(CAMP_MONSTER_WITH_AI);
 			break;
-		case 2:
-			list.Add(1);
+		case CAMP_MONSTER_WITH_AI:
+			list.Add(CAMP_LOCALPLAYER);
 			break;
 		}
 		return list;

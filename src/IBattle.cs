@@ -75,7 +75,7 @@ public class Battle
 		}
 		foreach (KeyValuePair<int, ICreature> item in creatureMap)
 		{
-			if (item.Value.Camp != 2)
+			if (item.Value.Camp != CampManager.CAMP_MONSTER_WITH_AI)
 			{
 				continue;
 			}

@@ -30,7 +30,7 @@ public class Monster : ICreature
 			Debug.LogError("Fail to Find Creature MetaData " + metaID);
 			return false;
 		}
-		base.Camp = 2;
+		base.Camp = CampManager.CAMP_MONSTER_WITH_AI;
 		mCreatureMetaData = MonsterMetaDataManager.Instance.GetMetaData(metaID);
 		base.Sex = mCreatureMetaData.mSex;
 		base.CanHaul = mCreatureMetaData.mCanHaul;

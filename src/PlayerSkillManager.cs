@@ -32,7 +32,7 @@ public class PlayerSkillManager : MonoBehaviour
                 continue;
             }
             // Only camp 2 objects count as monsters here.
-            if (key.Value.Camp != 2)
+            if (key.Value.Camp != CampManager.CAMP_MONSTER_WITH_AI)
             {
                 continue;
             }
@@ -74,7 +74,7 @@ public class PlayerSkillManager : MonoBehaviour
             {
                 continue;
             }
-            if (key.Value.Camp != 2)
+            if (key.Value.Camp != CampManager.CAMP_MONSTER_WITH_AI)
             {
                 continue;
             }
@@ -113,7 +113,7 @@ public class PlayerSkillManager : MonoBehaviour
             {
                 continue;
             }
-            if (key.Value.Camp != 2)
+            if (key.Value.Camp != CampManager.CAMP_MONSTER_WITH_AI)
             {
                 continue;
             }
@@ -159,7 +159,7 @@ public class PlayerSkillManager : MonoBehaviour
             if (distance >= currentDistance || null == monster)
             {
                 // This never matches, because only camp 2 gets this far.
-                if (key.Value.Camp != 1)
+                if (key.Value.Camp != CampManager.CAMP_LOCALPLAYER)
                 {
                     monster = key.Value;
                 }
@@ -185,7 +185,7 @@ public class PlayerSkillManager : MonoBehaviour
             {
                 continue;
             }
-            if (monsterList[i].Camp != 2)
+            if (monsterList[i].Camp != CampManager.CAMP_MONSTER_WITH_AI)
             {
                 continue;
             }

@@ -91,7 +91,7 @@ public class PlayerSkill_DOT : IPlayerSkill
 			if (null == kp.Value)
 				continue;
 
-			if (kp.Value.Camp != 2)
+			if (kp.Value.Camp != CampManager.CAMP_MONSTER_WITH_AI)
 				continue;
 
 			if (kp.Value.Dead)

@@ -126,7 +126,7 @@ public class PlayerSkill_FallItem : IPlayerSkill
 			if (null == kp.Value)
 				continue;
 			
-			if (kp.Value.Camp != 2)
+			if (kp.Value.Camp != CampManager.CAMP_MONSTER_WITH_AI)
 				continue;
 			
 			if (!kp.Value.CanBeAttack())
@@ -217,7 +217,7 @@ public class PlayerSkill_FallItem : IPlayerSkill
 			if (!kp.Value)
 				continue;
 			
-			if (kp.Value.Camp != 2)
+			if (kp.Value.Camp != CampManager.CAMP_MONSTER_WITH_AI)
 				continue;
 			
 			if (kp.Value.Dead)
@@ -244,7 +244,7 @@ public class PlayerSkill_FallItem : IPlayerSkill
 			// With ">=", among monsters tied for distance the later one in map order wins.
 			if (disPrev >= disNext || null == mon)
 			{
-				if (kp.Value.Camp != 1)
+				if (kp.Value.Camp != CampManager.CAMP_LOCALPLAYER)
 					mon = kp.Value;
 			}
 		}

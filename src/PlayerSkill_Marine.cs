@@ -584,7 +584,7 @@ public class PlayerSkill_Marine : IPlayerSkill
                 continue;
             }
 
-            if (it.Value.Camp != 2)
+            if (it.Value.Camp != CampManager.CAMP_MONSTER_WITH_AI)
             {
                 continue;
             }
@@ -656,7 +656,7 @@ public class PlayerSkill_Marine : IPlayerSkill
 
             if (distance <= currentDis || null == theMonster)
             {
-                if (it.Value.Camp != 1)
+                if (it.Value.Camp != CampManager.CAMP_LOCALPLAYER)
                 {
                     theMonster = it.Value;
                 }
@@ -1114,7 +1114,7 @@ public class PlayerSkill_Marine : IPlayerSkill
             {
                 continue;
             }
-            if (it.Value.Camp != 2)
+            if (it.Value.Camp != CampManager.CAMP_MONSTER_WITH_AI)
             {
                 continue;
             }
