@@ -159,8 +159,7 @@ public class CreatureBaker : MonoBehaviour
     private List<GameObject> GetRenderGameObjectsByMonsterVisibility(VISIBLE_TYPE visibleType)
 	{
 		var monsters = GetBakedMonsters(visibleType);
-		var rogs = CollectRenderObjectsFromMonsters(monsters);
-		return rogs;
+		return CollectRenderObjectsFromMonsters(monsters);
 	}
 
 	private void UpdateMonsterVisibilityInCommintation()

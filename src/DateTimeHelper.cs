@@ -88,9 +88,7 @@ public static class DateTimeHelper
     public static float SubtractDateTime(DateTime firstDateTime, DateTime secondDateTime)
     {
         // Returns second minus first, so the argument order sets the sign.
-        var seconds = secondDateTime.Subtract(firstDateTime).TotalSeconds;
-        float result = (float)seconds;
-        return result;
+        return (float)secondDateTime.Subtract(firstDateTime).TotalSeconds;
     }
 
     public static string FormatSecond_cn(float seconds)

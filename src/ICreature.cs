@@ -418,8 +418,7 @@ public abstract class ICreature : IAnimation
 
 	public Vector2 GetCreatureSize()
 	{
-		Vector2 creatureSize = new Vector2(1.3f, 1.8f);
-		return creatureSize;
+		return new Vector2(1.3f, 1.8f);
 	}
 
 	public void SetCreatureState(bool bstop)
@@ -1218,32 +1217,28 @@ public abstract class ICreature : IAnimation
 	/// </summary>
 	public void PrepareBindingNodeData()
 	{
-        string NodeName_0 = "BD_touding";
-        mHeadTopNode = GameObjectHelper.GetComponentInChildren<Transform>(this.gameObject, NodeName_0.Trim());
+        mHeadTopNode = GameObjectHelper.GetComponentInChildren<Transform>(this.gameObject, "BD_touding");
         if (null == mHeadTopNode)
         {
 			LoggerHelper.Error.Invoke("Fail to Find HeadTopNode : " + this.mCreatureMetaData.mID);
             return;
         }
 
-        string NodeName_1 = "BD_tou";
-        mHeadNode = GameObjectHelper.GetComponentInChildren<Transform>(this.gameObject, NodeName_1.Trim());
+        mHeadNode = GameObjectHelper.GetComponentInChildren<Transform>(this.gameObject, "BD_tou");
         if (null == mHeadNode)
 		{
 			LoggerHelper.Error.Invoke("Fail to Find HeadNode : " + this.mCreatureMetaData.mID);
 			return;
 		}
 
-		string NodeName_2 = "BD_xiong";
-		mChestNode = GameObjectHelper.GetComponentInChildren<Transform>(this.gameObject, NodeName_2.Trim());
+		mChestNode = GameObjectHelper.GetComponentInChildren<Transform>(this.gameObject, "BD_xiong");
 		if (null == mChestNode)
 		{
 			LoggerHelper.Error.Invoke("Fail to Find ChestNode : " + this.mCreatureMetaData.mID);
 			return;
 		}
 
-		string NodeName_3 = "BD_duanzhi";
-		mStumpNode = GameObjectHelper.GetComponentInChildren<Transform>(this.gameObject, NodeName_3.Trim());
+		mStumpNode = GameObjectHelper.GetComponentInChildren<Transform>(this.gameObject, "BD_duanzhi");
 		if (null == mStumpNode)
 		{
 			LoggerHelper.Error.Invoke("Fail to Find StumpNode : " + this.mCreatureMetaData.mID);

@@ -140,8 +140,7 @@ public class MarineMetaDataManager
 
     public string GetGunModel(MarineMetaData data)
     {
-        string modeName = string.Empty;
-        return modeName;
+        return string.Empty;
     }
 
     /// <summary>

@@ -69,8 +69,7 @@ public class PlayerDataLocalStorage
         if (strSceneList == null)
             return null;
         string[] strings = strSceneList.Split(',');
-        List<string> keyList = new List<string>(strings);
-        return keyList;
+        return new List<string>(strings);
     }
 
     /// <summary>
