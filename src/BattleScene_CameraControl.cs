@@ -151,30 +151,30 @@ public class BattleScene_CameraControl : MonoBehaviour
 	{
 		// Corner offsets grow in proportion to size: at 0.8 of the default size, an offset of -8
 		// becomes -6.4.
-		Vector2 vector = scalesize / mDefaultScaleSize * mDLocalLeftBottom + mCameraPos;
-		Vector2 vector2 = scalesize / mDefaultScaleSize * mDLocalRightTop + mCameraPos;
-		if (vector.x < mLeftBottom.transform.localPosition.x)
+		Vector2 cameraLeftBottom = scalesize / mDefaultScaleSize * mDLocalLeftBottom + mCameraPos;
+		Vector2 cameraRightTop = scalesize / mDefaultScaleSize * mDLocalRightTop + mCameraPos;
+		if (cameraLeftBottom.x < mLeftBottom.transform.localPosition.x)
 		{
-			float num = mLeftBottom.transform.position.x - vector.x;
-			mCameraPos.x -= num;
+			float offset = mLeftBottom.transform.position.x - cameraLeftBottom.x;
+			mCameraPos.x -= offset;
 			mCameraPos.x = ((mCameraPos.x < mLeftBottomLimit.x) ? mLeftBottomLimit.x : mCameraPos.x);
 		}
-		if (vector.y < mLeftBottom.transform.localPosition.y)
+		if (cameraLeftBottom.y < mLeftBottom.transform.localPosition.y)
 		{
-			float num2 = mLeftBottom.transform.position.y - vector.y;
-			mCameraPos.y -= num2;
+			float offset = mLeftBottom.transform.position.y - cameraLeftBottom.y;
+			mCameraPos.y -= offset;
 			mCameraPos.y = ((mCameraPos.y < mLeftBottomLimit.y) ? mLeftBottomLimit.y : mCameraPos.y);
 		}
-		if (vector2.x > mRightTop.transform.localPosition.x)
+		if (cameraRightTop.x > mRightTop.transform.localPosition.x)
 		{
-			float num3 = mRightTop.transform.position.x - vector2.x;
-			mCameraPos.x -= num3;
+			float offset = mRightTop.transform.position.x - cameraRightTop.x;
+			mCameraPos.x -= offset;
 			mCameraPos.x = ((mCameraPos.x > mRightTopLimit.x) ? mRightTopLimit.x : mCameraPos.x);
 		}
-		if (vector2.y > mRightTop.transform.localPosition.y)
+		if (cameraRightTop.y > mRightTop.transform.localPosition.y)
 		{
-			float num4 = mRightTop.transform.position.y - vector2.y;
-			mCameraPos.y -= num4;
+			float offset = mRightTop.transform.position.y - cameraRightTop.y;
+			mCameraPos.y -= offset;
 			mCameraPos.y = ((mCameraPos.y > mRightTopLimit.y) ? mRightTopLimit.y : mCameraPos.y);
 		}
 	}

@@ -712,20 +712,20 @@ public class PlayerData
 
     public void ChangeChapterInfo(int nID, int nStarNum, bool bFirstOpen = false)
     {
-        ChapterInfo bit = GetChapterInfo(nID);
-        if (bit == null)
+        ChapterInfo chapterInfo = GetChapterInfo(nID);
+        if (chapterInfo == null)
         {
-            ChapterInfo bit2 = new ChapterInfo();
-            bit2.mChapterID = nID;
-            bit2.mStarCount = nStarNum;
-            mChapterInfoList.Add(bit2);
+            ChapterInfo newChapterInfo = new ChapterInfo();
+            newChapterInfo.mChapterID = nID;
+            newChapterInfo.mStarCount = nStarNum;
+            mChapterInfoList.Add(newChapterInfo);
         }
         else
         {
             // Only the best star count is kept. A worse replay never lowers it.
-            if (nStarNum > bit.mStarCount)
+            if (nStarNum > chapterInfo.mStarCount)
             {
-                bit.mStarCount = nStarNum;
+                chapterInfo.mStarCount = nStarNum;
             }
         }
     }

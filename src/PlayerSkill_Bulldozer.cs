@@ -6,8 +6,8 @@ public class PlayerSkill_Bulldozer : PlayerSkill_PushMap
 {
     private void CalcMoveDirection()
     {
-        int tRightCount = 0;
         int tLeftCount = 0;
+        int tRightCount = 0;
 
         foreach (KeyValuePair<int, ICreature> pair in CreatureManager.Instance.CreatureMap)
         {
@@ -25,20 +25,18 @@ public class PlayerSkill_Bulldozer : PlayerSkill_PushMap
                 continue;
             }
 
-            // Monsters at local x >= 0 count toward tLeftCount, and negative x toward tRightCount,
-            // despite the names.
             if (tMonster.transform.localPosition.x >= 0)
             {
-                tLeftCount++;
+                tRightCount++;
             }
             else
             {
-                tRightCount++;
+                tLeftCount++;
             }
         }
 
         //　以少数派为主
-        mPushType = tRightCount <= tLeftCount ? ePushType.LeftToRight : ePushType.RightToLeft;
+        mPushType = tLeftCount <= tRightCount ? ePushType.LeftToRight : ePushType.RightToLeft;
     }
 
     protected override void PrepareSkillData()

@@ -233,14 +233,14 @@ public class PlayerSkill_FallItem : IPlayerSkill
             }
             else
             {
-				Vector3 monitr = mon.transform.localPosition;
+				Vector3 prevPos = mon.transform.localPosition;
 
-				disPrev = Mathf.Abs(monitr.x - Player.GetPlayer.transform.localPosition.x);
+				disPrev = Mathf.Abs(prevPos.x - Player.GetPlayer.transform.localPosition.x);
             }
 
-			Vector3 monitr1 = kp.Value.transform.localPosition;
+			Vector3 nextPos = kp.Value.transform.localPosition;
 
-			float disNext = Mathf.Abs(monitr1.x - Player.GetPlayer.transform.localPosition.x);
+			float disNext = Mathf.Abs(nextPos.x - Player.GetPlayer.transform.localPosition.x);
 			// With ">=", among monsters tied for distance the later one in map order wins.
 			if (disPrev >= disNext || null == mon)
 			{

@@ -873,8 +873,8 @@ public class PlayerSkill_Marine : IPlayerSkill
                 else
                 {
                     ballisticObj.transform.position = mBullet2.transform.position;
-                    StraightBallisticPath forwardguiding1light = ballisticObj.AddComponent<StraightBallisticPath>();
-                    forwardguiding1light.InitData(this, mTarget, mLeft);
+                    StraightBallisticPath sbp = ballisticObj.AddComponent<StraightBallisticPath>();
+                    sbp.InitData(this, mTarget, mLeft);
                 }
                 break;
             case eMarineType.Straight:
