@@ -324,7 +324,7 @@ public class GlobalUIManager : MonoBehaviour
         string str = null;
         switch (code)
         {
-            case 200501:
+            case (int)eMessageType.Gold_Not_Enough:
                 mShopType = eShopTagType.Tag_Coin;
                 str = LocalizationHelper.GetValue("DialogText02");
                 str = string.Format(str, LocalizationHelper.GetValue("ID_Gold"));
@@ -332,34 +332,34 @@ public class GlobalUIManager : MonoBehaviour
                 // battle.
                 UIMessage.ShowDialog(str, CreateShopPanel, CancleMessage);
                 break;
-            case 200502:
+            case (int)eMessageType.Jewel_Not_Enough:
                 mShopType = eShopTagType.Tag_Jewel;
                 str = LocalizationHelper.GetValue("DialogText02");
                 str = string.Format(str, LocalizationHelper.GetValue("ID_Diamond"));
                 UIMessage.ShowDialog(str, CreateShopPanel, CancleMessage);
                 break;
-            case 201105:
+            case (int)eMessageType.User_Vitality_Not_Enough:
                 str = LocalizationHelper.GetValue("DialogText07");
                 // Price grows linearly with purchases, e.g. base 50, increase 10, bought 2 times
                 // gives 70.
                 str = string.Format(str, mVitalityData.mCostNumber + mVitalityData.mCostIncrease * PlayerDataManager.Instance.mPlayerData.mBuyVitalityTimes, GetCoinStr(mVitalityData.mCostType), mVitalityData.mGetVitalityNum, LocalizationHelper.GetValue("ID_Physical"));
                 UIMessage.ShowDialog(str, C2S_BuyVitality, CancleMessage);
                 break;
-            case 201003:
+            case (int)eMessageType.ERROR_CODE_NO_USER:
                 str = LocalizationHelper.GetValue("201003");
                 // These codes end the session, so the only action sends the player back to login.
                 UIMessage.ShowDialog(str, QuitLogin);
                 break;
-            case 200510:
+            case (int)eMessageType.ERROR_ITEM_NOT_ENOUGH:
                 str = LocalizationHelper.GetValue("200510");
                 UIMessage.ShowDialog(str, CancleMessage);
                 Debug.LogError(str);
                 break;
-            case 201800:
+            case (int)eMessageType.ERROR_CODE_SESSION_EXPIRED:
                 str = LocalizationHelper.GetValue("201800");
                 UIMessage.ShowDialog(str, QuitLogin);
                 break;
-            case 99999:
+            case (int)eMessageType.TIME_OUT:
                 str = LocalizationHelper.GetValue("couldn't connect to host");
                 UIMessage.ShowDialog(str, QuitLogin);
                 break;
@@ -423,7 +423,7 @@ public class GlobalUIManager : MonoBehaviour
             case eMoneyType.Coin:
                 if (data.mGold < num)
                 {
-                    ShowMessage(200501);
+                    ShowMessage((int)eMessageType.Gold_Not_Enough);
                 }
                 else
                 {
@@ -433,7 +433,7 @@ public class GlobalUIManager : MonoBehaviour
             case eMoneyType.Jewel:
                 if (data.mJewel < num)
                 {
-                    ShowMessage(200502);
+                    ShowMessage((int)eMessageType.Jewel_Not_Enough);
                 }
                 else
                 {
