@@ -317,6 +317,12 @@ public class BattleTests : GameTest
         ui.HidePausePanel();
         RunUntil(() => player.HP < hp, 10f);
 
+        // A server error's dialog pauses the battle too; its button resumes it.
+        GlobalUIManager.Instance.ShowMessage(200510);
+        Assert.True(BattleScene.IsPause);
+        UIMessageWindow.Instance.OnBtnClick();
+        Assert.False(BattleScene.IsPause);
+
         // A monster that dies lets go of the door.
         int id = attackers[0].InstanceID;
         attackers[0].OnSuicide();
@@ -355,6 +361,21 @@ public class BattleTests : GameTest
         float shot = Mathf.Max(1f, marine.mGunData.mAttack - near.mCreatureMetaData.mAc);
         float rate = SkillConfigDataManager.Instance.GetMetaData(marine.mGunData.mGunSkillID, 1).mSkillHurtRate;
         Assert.Contains(near.MaxHP - near.HP, new[] { shot, shot * rate });
+
+        // A state the monster's animator was never given, as a drag's pull, still calls back.
+        bool pulled = false;
+        far.PlayAnimation(IAnimation.eAnimationStateName.PullLeft, 0.1f, () => pulled = true);
+        RunUntil(() => pulled, 1f);
+
+        // Two kinds started in the same frame are both born, each in its own kind's model (marked here).
+        var born = new List<ICreature>();
+        foreach (int id in new[] { 1, 2 })
+        {
+            Child((GameObject)Resources.Load(MonsterAppearanceManager.Instance.GetMetaData(MonsterMetaDataManager.Instance.GetMetaData(id).mPictureID).mModel), "kind" + id);
+            generator.StartCoroutine(generator.CreateMonster(new GeneratorMonsterData { mMonsterID = id, mMonsterCount = 1, mBornPositionX = 0.97f }, 0f, born.Add));
+        }
+        RunUntil(() => born.Count == 2);
+        Assert.All(born, c => Assert.NotNull(c.transform.Find("kind" + c.mCreatureMetaData.mID)));
     }
 
     [Fact]
@@ -394,6 +415,12 @@ public class BattleTests : GameTest
         Assert.False(BattleScene.IsPause);
         Run(1f);
         Assert.Equal(0, data.mGold);
+
+        // Switched off and on again, the item button takes clicks again.
+        ui.SetButtonEnable(false);
+        Assert.False(item.GetComponent<BoxCollider>().enabled);
+        ui.SetButtonEnable(true);
+        Assert.True(item.GetComponent<BoxCollider>().enabled);
     }
 
     /// <summary>Keeps the monster under what the skill drops until it has landed.</summary>
