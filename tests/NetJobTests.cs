@@ -109,6 +109,19 @@ public class NetJobTests : GameTest
             RunUntil(() => data.mGold != goldBefore);
             Assert.Equal(goldBefore - (int)propRow.mPrice, data.mGold);
             Assert.Equal(countBefore + propRow.mNumber, data.GetGoodsCount(propRow.mItemID));
+
+            // The level detail the shop covered is shown again on closing; one that was hidden stays hidden.
+            GameObject detail = UILevelPanel.Instance.mSmallLevelDetail.gameObject;
+            shop.HidePanel();
+            detail.SetActive(true);
+            UILevelPanel.Instance.OpenGoldPanel();
+            Assert.False(detail.activeSelf);
+            shop.HidePanel();
+            Assert.True(detail.activeSelf);
+            detail.SetActive(false);
+            UILevelPanel.Instance.OpenGoldPanel();
+            shop.HidePanel();
+            Assert.False(detail.activeSelf);
         }
         Assert.Empty(Exceptions);
     }
@@ -354,7 +367,12 @@ public class NetJobTests : GameTest
         using (new LocalGameServer())
         {
             PlayerData data = LogIn();
-            UISkillUpgradePanel screen = OpenSkillScreen(LevelScreen());
+            UILevelPanel level = LevelScreen();
+            UILevelRoleItem role = Prefab<UILevelRoleItem>("Test/UILevelRoleItem");
+            foreach (int soldier in data.mSoldierSlots) Object.Instantiate(role, level.mSmallLevelDetail.mRoleGrid.transform);
+            level.mSmallLevelDetail.gameObject.SetActive(true);
+            UISkillUpgradePanel screen = OpenSkillScreen(level);
+            Assert.False(level.mSmallLevelDetail.gameObject.activeSelf);
             int skill = data.mHaveSkills[0].mID;
 
             // Upgrade the owned skill: the next level's cost is paid.
@@ -380,6 +398,11 @@ public class NetJobTests : GameTest
             RunUntil(() => !data.IsSkillSlotLocked(slot));
             Assert.Equal(gold - unlock.mMoney, data.mGold);
             Assert.Equal(0, data.mSkillSlots[slot]);
+
+            // Back from the upgrade detail and closed, the screen shows the level detail it covered again.
+            screen.OnButtonBack();
+            screen.HidePanel();
+            Assert.True(level.mSmallLevelDetail.gameObject.activeSelf);
         }
         Assert.Empty(Exceptions);
     }

@@ -64,5 +64,16 @@ public class SettingsTests : GameTest
         panel.OnMusic();
         Engine.Step();
         Assert.True(AudioManager.Instance.GetComponentInChildren<AudioSource>().isPlaying);
+
+        // A track asked for while music is off is the one that plays once it is switched on again.
+        var battle = new AudioClip();
+        Engine.AddResource(MusicPathMetaDataManager.Instance.GetMetaData("2").mPath, battle);
+        panel.OnMusic();
+        AudioManager.PlayMusic("2");
+        panel.OnMusic();
+        Engine.Step();
+        AudioSource[] tracks = AudioManager.Instance.GetComponentsInChildren<AudioSource>();
+        Assert.Contains(tracks, s => s.clip == battle && s.isPlaying);
+        Assert.DoesNotContain(tracks, s => s.clip != battle && s.isPlaying);
     }
 }
