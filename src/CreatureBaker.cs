@@ -159,8 +159,7 @@ public class CreatureBaker : MonoBehaviour
     private List<GameObject> GetRenderGameObjectsByMonsterVisibility(VISIBLE_TYPE visibleType)
 	{
 		var monsters = GetBakedMonsters(visibleType);
-		var rogs = CollectRenderObjectsFromMonsters(monsters);
-		return rogs;
+		return CollectRenderObjectsFromMonsters(monsters);
 	}
 
 	private void UpdateMonsterVisibilityInCommintation()
@@ -227,7 +226,7 @@ public class CreatureBaker : MonoBehaviour
 	#region Monster object pool 
 	public Monster PopMonster()
 	{
-		// Any Monster under this node counts, baked or not. It is detached but stays in
+		// Any Monster under this node counts, baked or not. It is detached and removed from
 		// mBakedMonsters.
 		var monsters = GetComponentsInChildren<Monster>();
 		if (null == monsters || monsters.Length < 1)
@@ -237,6 +236,7 @@ public class CreatureBaker : MonoBehaviour
 
 		var monster = monsters[0];
         monster.transform.parent = null;
+		mBakedMonsters.Remove (monster.gameObject);
 		return monster;
 	}
 

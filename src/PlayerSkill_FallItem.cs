@@ -46,6 +46,10 @@ public class PlayerSkill_FallItem : IPlayerSkill
 
 			AudioManager.PlaySound(mSkillAppearanceData.mSkillMusic_1);
 		}
+		else
+		{
+			return;
+		}
 
 		// Set world position first to get the X, then force local height to 15 so the item always
 		// starts from the same height above the scene.
@@ -122,7 +126,7 @@ public class PlayerSkill_FallItem : IPlayerSkill
 			if (null == kp.Value)
 				continue;
 			
-			if (kp.Value.Camp != 2)
+			if (kp.Value.Camp != CampManager.CAMP_MONSTER_WITH_AI)
 				continue;
 			
 			if (!kp.Value.CanBeAttack())
@@ -213,7 +217,7 @@ public class PlayerSkill_FallItem : IPlayerSkill
 			if (!kp.Value)
 				continue;
 			
-			if (kp.Value.Camp != 2)
+			if (kp.Value.Camp != CampManager.CAMP_MONSTER_WITH_AI)
 				continue;
 			
 			if (kp.Value.Dead)
@@ -229,18 +233,18 @@ public class PlayerSkill_FallItem : IPlayerSkill
             }
             else
             {
-				Vector3 monitr = mon.transform.localPosition;
+				Vector3 prevPos = mon.transform.localPosition;
 
-				disPrev = Mathf.Abs(monitr.x - Player.GetPlayer.transform.localPosition.x);
+				disPrev = Mathf.Abs(prevPos.x - Player.GetPlayer.transform.localPosition.x);
             }
 
-			Vector3 monitr1 = kp.Value.transform.localPosition;
+			Vector3 nextPos = kp.Value.transform.localPosition;
 
-			float disNext = Mathf.Abs(monitr1.x - Player.GetPlayer.transform.localPosition.x);
+			float disNext = Mathf.Abs(nextPos.x - Player.GetPlayer.transform.localPosition.x);
 			// With ">=", among monsters tied for distance the later one in map order wins.
 			if (disPrev >= disNext || null == mon)
 			{
-				if (kp.Value.Camp != 1)
+				if (kp.Value.Camp != CampManager.CAMP_LOCALPLAYER)
 					mon = kp.Value;
 			}
 		}

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// The battle (job 5, issue 7) and the daily battle (job 6). Scenes and art are not written, so each
+/// The battle and the daily battle. Scenes and art are not written, so each
 /// test hands the engine stand-ins for them: plain objects at the paths the tables name (monster and
 /// marine models with the nodes the code looks up, effects), the battle screens' prefabs, and the
 /// battle scene's own objects (cameras, the node markers, the scene managers), built when the game
@@ -317,6 +317,12 @@ public class BattleTests : GameTest
         ui.HidePausePanel();
         RunUntil(() => player.HP < hp, 10f);
 
+        // A server error's dialog pauses the battle too; its button resumes it.
+        GlobalUIManager.Instance.ShowMessage(200510);
+        Assert.True(BattleScene.IsPause);
+        UIMessageWindow.Instance.OnBtnClick();
+        Assert.False(BattleScene.IsPause);
+
         // A monster that dies lets go of the door.
         int id = attackers[0].InstanceID;
         attackers[0].OnSuicide();
@@ -340,7 +346,6 @@ public class BattleTests : GameTest
 
         // Two monsters born by the generator's own single spawn: one near the chariot, one far right.
         MonsterAsyncLoad generator = BattleScene.Instance.mMonsterGenerator;
-        // One at a time: overlapping spawns share MonsterAsyncLoad.mAsyncObject.
         foreach (float x in new[] { 0.6f, 0.97f })
         {
             int count = Monsters().Count;
@@ -356,6 +361,21 @@ public class BattleTests : GameTest
         float shot = Mathf.Max(1f, marine.mGunData.mAttack - near.mCreatureMetaData.mAc);
         float rate = SkillConfigDataManager.Instance.GetMetaData(marine.mGunData.mGunSkillID, 1).mSkillHurtRate;
         Assert.Contains(near.MaxHP - near.HP, new[] { shot, shot * rate });
+
+        // A state the monster's animator was never given, as a drag's pull, still calls back.
+        bool pulled = false;
+        far.PlayAnimation(IAnimation.eAnimationStateName.PullLeft, 0.1f, () => pulled = true);
+        RunUntil(() => pulled, 1f);
+
+        // Two kinds started in the same frame are both born, each in its own kind's model (marked here).
+        var born = new List<ICreature>();
+        foreach (int id in new[] { 1, 2 })
+        {
+            Child((GameObject)Resources.Load(MonsterAppearanceManager.Instance.GetMetaData(MonsterMetaDataManager.Instance.GetMetaData(id).mPictureID).mModel), "kind" + id);
+            generator.StartCoroutine(generator.CreateMonster(new GeneratorMonsterData { mMonsterID = id, mMonsterCount = 1, mBornPositionX = 0.97f }, 0f, born.Add));
+        }
+        RunUntil(() => born.Count == 2);
+        Assert.All(born, c => Assert.NotNull(c.transform.Find("kind" + c.mCreatureMetaData.mID)));
     }
 
     [Fact]
@@ -395,6 +415,12 @@ public class BattleTests : GameTest
         Assert.False(BattleScene.IsPause);
         Run(1f);
         Assert.Equal(0, data.mGold);
+
+        // Switched off and on again, the item button takes clicks again.
+        ui.SetButtonEnable(false);
+        Assert.False(item.GetComponent<BoxCollider>().enabled);
+        ui.SetButtonEnable(true);
+        Assert.True(item.GetComponent<BoxCollider>().enabled);
     }
 
     /// <summary>Keeps the monster under what the skill drops until it has landed.</summary>
@@ -431,15 +457,18 @@ public class BattleTests : GameTest
         RunUntil(() => monster.HP < monster.MaxHP, 5f);
         Assert.Equal(monster.MaxHP - damage, monster.HP);
 
-        // The same bomb as an item: when it kills the monster, the monster leaves the field and is counted.
+        // The same bomb as an item: when it kills the monster, the monster leaves the field and is counted,
+        // as is any other that both bombs hit (the wave's monsters may be born together).
         monster.HP = 1;
         int id = monster.InstanceID, killed = BattleScene.Instance.mKilledMonsterCount;
+        List<int> ids = Monsters().Select(m => m.InstanceID).ToList();
         Engine.Run(Mathf.CeilToInt(3f / Engine.FrameTime), false);   // the first bomb's skill ends
         ui.OnUseItem(ui.GetComponentInChildren<UIGoodsItem>());
         RunUntil(() => UnityEngine.Object.FindObjectOfType<PlayerSkill_Bomb>() != null);
         StandUnder(monster, UnityEngine.Object.FindObjectOfType<PlayerSkill_Bomb>());
         RunUntil(() => !CreatureManager.Instance.CreatureMap.ContainsKey(id), 5f);
-        Assert.Equal(killed + 1, BattleScene.Instance.mKilledMonsterCount);
+        Engine.Step();   // a second monster dying in the same frame leaves the map one frame later
+        Assert.Equal(killed + ids.Count(i => !CreatureManager.Instance.CreatureMap.ContainsKey(i)), BattleScene.Instance.mKilledMonsterCount);
     }
 
     [Fact]
