@@ -99,6 +99,7 @@ public class UIMessageWindow : UIRootManager
 		mHintPanel.gameObject.SetActive(false);
 
 		mWaitPanel.SetActive(true);
+		ScheduleHelper.ScheduleOnlyOperation(this, "HideWaitPanel", time);
 	}
 
 	public void HideWaitPanel()

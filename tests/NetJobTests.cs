@@ -514,7 +514,9 @@ public class NetJobTests : GameTest
         StartGame();
         Net.NetError original = Net.Instance.NetErrorCallback;
         new GameObject().AddComponent<InitApp>();                         // its Awake hands Net the error callback
-        Prefab<UIMessageWindow>(UIRootManager.UIPATH).mDiaglogPanel.gameObject.SetActive(false);
+        UIMessageWindow prefab = Prefab<UIMessageWindow>(UIRootManager.UIPATH);
+        prefab.mDiaglogPanel.gameObject.SetActive(false);
+        prefab.mWaitPanel.SetActive(false);
         var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
         probe.Start();
         NetWriter.SetUrl("http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/");
@@ -547,13 +549,25 @@ public class NetJobTests : GameTest
             Assert.True(panel == null);
 
             // The dialog's button goes back to the login scene with time running again.
+            UIMessageWindow window = Dialog;
             Dialog.OnBtnClick();
             Assert.Equal(1f, Time.timeScale);
             Assert.Equal(eGameScene.GS_LOGIN_SCENE, AppContext.Instance.GameScene);
+
+            // A server that takes a login and doesn't answer: once the login scene has replaced the window, the
+            // wait panel lets go after its three seconds.
+            RunUntil(() => window == null);
+            probe.Start();
+            NetWriter.SetUrl("http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/");
+            UIStartPanel.Login("player", "secret", Define.RETAILID);
+            Assert.True(Dialog.mWaitPanel.activeSelf);
+            RunUntil(() => !Dialog.mWaitPanel.activeSelf, 4f);
+            Assert.Equal(2, errors.Count);
         }
         finally
         {
             Net.Instance.NetErrorCallback = original;
+            probe.Stop();
         }
         Assert.Empty(Exceptions);
     }
