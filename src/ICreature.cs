@@ -1701,7 +1701,9 @@ public abstract class ICreature : IAnimation
                 else if ((int)metaData.mBuffParameter_2 == 2)
                 {
                     // Mode 2 heals mBuffParameter_1 of MaxHP every mBuffParameter_3 seconds
-                    // through the RecoverHP method.
+                    // through the RecoverHP method, which heals for every such buff, so one
+                    // schedule serves them all.
+                    ScheduleHelper.CancelScheduleOperation(this, "RecoverHP");
                     ScheduleHelper.ScheduleRepeateOperation(this, "RecoverHP", 0f, metaData.mBuffParameter_3);
                 }
 				break;
@@ -1795,6 +1797,7 @@ public abstract class ICreature : IAnimation
 				SetAnimationSpeed(MoveSpeedRatio);
 				break;
 			case BuffConfigMetaData.eBuffType.RecoverHP:
+				ScheduleHelper.CancelScheduleOperation(this, "RecoverHP");
 				break;
 			case BuffConfigMetaData.eBuffType.Freeze:
 				MoveSpeedRatio = 1f;

@@ -338,6 +338,37 @@ public class BattleTests : GameTest
     }
 
     [Fact]
+    public void AHealOverTimeBuffHealsOnceATickForEachTimeItIsOnAndStopsWhenItEnds()
+    {
+        StartAndLogIn();
+        EnterBattle(LEVEL);
+        Player player = Player.GetPlayer;
+        player.IsInvincible = true;   // no monster's blow moves its HP, only the heals
+        // Battle buffs that heal 1% of max HP: every second for 2.5 seconds (mode 2), or once (mode 1).
+        const int OVER_TIME = 9001, ONCE = 9002;
+        foreach (int id in new[] { OVER_TIME, ONCE })
+            BuffConfigDataManager.Instance.MetaDataMap[id] = new BuffConfigMetaData
+            {
+                mID = id, mBuffType = BuffConfigMetaData.eBuffType.RecoverHP, mBuffParameter_1 = 0.01f,
+                mBuffParameter_2 = id == OVER_TIME ? 2 : 1, mBuffParameter_3 = 1f, mBuffDuration = 2.5f,
+                mBuffClassify = BuffConfigMetaData.eBuffClassify.Battle_Buff,
+            };
+        float Heals(Action apply)
+        {
+            player.HP = player.MaxHP / 2;
+            apply();
+            Run(0.9f);
+            return (player.HP - player.MaxHP / 2) / (player.MaxHP * 0.01f);
+        }
+
+        // Put on twice, each tick heals once for each time it is on.
+        Assert.Equal(2f, Heals(() => { player.AddBuff(OVER_TIME); player.AddBuff(OVER_TIME); }), 3);
+        // Once it has run out, its ticks stop: a one-off heal put on then heals just once.
+        Run(2.5f);
+        Assert.Equal(1f, Heals(() => player.AddBuff(ONCE)), 3);
+    }
+
+    [Fact]
     public void TheMarineThatPlayerSkillFactoryMakesShootsTheNearestMonster()
     {
         StartAndLogIn();
