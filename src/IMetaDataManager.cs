@@ -14,7 +14,8 @@ public class IMetaDataManager<T> where T: new()
 	public void Clear() { mMetaDataMap.Clear(); }
 
 	/// <summary>
-	/// Rows are read but never stored in mMetaDataMap, and Dump is not called.
+	/// Each row is stored in mMetaDataMap under its first column, the reader's key column. Dump is
+	/// not called.
 	/// </summary>
 	public bool Init()
 	{
@@ -50,8 +51,12 @@ public class IMetaDataManager<T> where T: new()
 				if (!reader.getValue(RemoveFirstCharacter(name), lineIndex, out temp))
 					return false;
 
-				p.GetType().GetField(infos[j].Name).SetValue(p, string.Empty);
+				p.GetType().GetField(infos[j].Name).SetValue(p, temp);
 			}
+
+			string key;
+			reader.getValue(reader.listname[0], lineIndex, out key);
+			mMetaDataMap[key] = p;
 		}
 		return true;
 	}
