@@ -9,7 +9,7 @@ class SZUIRenderQueueToWidget : MonoBehaviour
 {
     public UIWidget widget = null;
     public bool runOnlyOnce = false;
-    public int rendererQOffset = 3000;
+    public int rendererQOffset = 1;
 
     void Update()
     {
@@ -24,7 +24,7 @@ class SZUIRenderQueueToWidget : MonoBehaviour
         {
             int renderQ = widget.drawCall.renderQueue + rendererQOffset;
             // A non-positive sum is skipped, keeping the material's existing queue; with the
-            // default offset of 3000 this only happens for a very negative base queue.
+            // default offset of 1 this only happens for a negative base queue.
             if(renderQ > 0)
             {
                 // Writes to sharedMaterial, so every renderer using this material gets the same
